@@ -1,0 +1,1 @@
+public delegate void MyAction(int _a, int b);

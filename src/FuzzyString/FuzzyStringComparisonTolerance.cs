@@ -1,0 +1,11 @@
+namespace FuzzyString
+{
+
+	public enum FuzzyStringComparisonTolerance
+	{
+		Strong,
+		Normal,
+		Weak,
+		Manual
+	}
+}

@@ -1,0 +1,9 @@
+namespace UnityStandardAssets.ImageEffects
+{
+
+	public enum BloomScreenBlendMode
+	{
+		Screen = 0,
+		Add = 1,  
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace UnityStandardAssets.ImageEffects
+
+{
+    public enum HDRBloomMode
+    {
+        Auto,
+        On,
+        Off,
+    }
+}

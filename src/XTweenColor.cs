@@ -1,0 +1,129 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Tweens only RGB. The target's own alpha is kept, so a separate alpha tween can run on the same
+/// object.
+/// </summary>
+public class XTweenColor : XTweener 
+{
+	public Color from = Color.white;
+   
+    public Color startColor = Color.white;
+
+    public Color to = Color.white;
+    
+    public Color endColor = Color.white;
+
+    public bool includeChildren;
+    
+    //Image Text
+    [HideInInspector]
+    public string type;
+    [HideInInspector]
+    public Color value;
+    
+
+    /// <summary>
+    /// Checks Image, then RawImage, then Text, and the first one found becomes the target. If none
+    /// is found, type keeps its previous value.
+    /// </summary>
+    public override void SetValue()
+    {        
+        if (GetComponent<Image>() != null)
+        {
+            value = GetComponent<Image>().color;
+            type = "Image";
+        }
+        else if(GetComponent<RawImage>() != null)
+        {
+            value = GetComponent<RawImage>().color;
+            type = "RawImage";
+        }
+        else if(GetComponent<Text>() != null)
+        {
+            value = GetComponent<Text>().color;
+            type = "Text";
+        }
+        else
+        {
+            value = Color.white;
+        }
+
+        startColor = from;
+        endColor = to;
+    }
+
+    public override void ChangeValue(float factor)
+    {
+        var r = Mathf.Lerp(startColor.r, endColor.r, factor);
+        var g = Mathf.Lerp(startColor.g, endColor.g, factor);
+        var b = Mathf.Lerp(startColor.b, endColor.b, factor);
+
+        // value keeps the alpha captured in SetValue. Only its RGB follows the lerp.
+        value.r = r; value.g = g; value.b = b;
+
+        ObjectType();
+    }
+
+    public override void ObjectType()
+    {
+        Color r = new Color(0, 0, 0);
+        switch (type)
+        {
+            case "Text":
+                r = new Color(value.r, value.g, value.b, GetComponent<Text>().color.a);
+                GetComponent<Text>().color = r;
+                break;
+            case "Image":
+                r = new Color(value.r, value.g, value.b, GetComponent<Image>().color.a);
+                GetComponent<Image>().color = r;
+                break;
+            case "RawImage":
+                r = new Color(value.r, value.g, value.b, GetComponent<RawImage>().color.a);
+                GetComponent<RawImage>().color = r;
+                break;
+            default:
+                break;
+        }
+
+        if (includeChildren)
+        {
+            // GetComponentsInChildren includes this object, so the captured alpha is written back
+            // onto the main target here as well.
+            var imageArr = GetComponentsInChildren<Image>();
+            foreach (var image in imageArr)
+            {
+                image.color = value;
+            }
+            
+            var rawImageArr = GetComponentsInChildren<RawImage>();
+            foreach (var image in rawImageArr)
+            {
+                image.color = value;
+            }
+            
+            var textArr = GetComponentsInChildren<Text>();
+            foreach (var text in textArr)
+            {
+                text.color = value;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Runs from the captured current colour to 'to'. SetEndValue instead runs from 'from' to the
+    /// captured colour.
+    /// </summary>
+    public override void SetStartValue()
+    {
+        startColor = value;
+        endColor = to;        
+    }
+
+    public override void SetEndValue()
+    {
+        startColor = from;
+        endColor = value;
+    }
+}
