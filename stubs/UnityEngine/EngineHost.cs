@@ -101,7 +101,7 @@ namespace UnityEngine
             Input.BeginFrame();
             foreach (MonoBehaviour mb in behaviours.ToArray())
             {
-                if (mb.isActiveAndEnabled && mb.awoken && !mb.started)
+                if (mb.isActiveAndEnabled && mb.awoken && !mb.started && !Dying(mb))
                 {
                     mb.started = true;
                     mb.Message("Start");
@@ -134,6 +134,9 @@ namespace UnityEngine
             }
             FinishLoad();
         }
+
+        /// <summary>An object destroyed in its Awake never starts.</summary>
+        static bool Dying(MonoBehaviour mb) => destroys.Count > 0 && destroys.Exists(d => d.due <= Time.time && (d.target == mb || d.target == mb.gameObject));
 
         static void RunInvokes()
         {

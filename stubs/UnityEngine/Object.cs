@@ -49,6 +49,16 @@ namespace UnityEngine
             return null;
         }
 
+        public static T[] FindObjectsOfType<T>() where T : Object
+        {
+            var found = new List<T>();
+            foreach (GameObject go in EngineHost.objects.ToArray())
+            {
+                if (go.activeInHierarchy) found.AddRange(go.components.OfType<T>());
+            }
+            return found.ToArray();
+        }
+
         public override string ToString() => name;
     }
 
