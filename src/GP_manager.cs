@@ -900,6 +900,9 @@ public class GP_manager : MonoBehaviour
     {
         Debug.Log("下一关");
 
+        // The win screen froze time, and timeScale carries across scene loads.
+        Time.timeScale = 1;
+
         // Scene build index and mission number match. The info arrays are zero-based, so mission n
         // reads index n-1.
         int newlevelno = PlayerPref.MissionNo + 1;
@@ -1117,6 +1120,7 @@ public class GP_manager : MonoBehaviour
             Debug.Log("loading后进入商城");
 
             Singleton<UnityCallSDK>.Instance.HideLoading();
+            SceneManager.sceneLoaded += MyLoadSceneFinish;
             Home();
         });
     }

@@ -118,6 +118,7 @@ public class MM_Animation : MonoBehaviour
         Shop.gameObject.SetActive(true);
         Shop.MoveIn(GUIAnimSystem.eGUIMove.SelfAndChildren);
         UnityCallSDK.U3dCallSDK("905");
+        Singleton<UnityCallSDK>.Instance.hasOpenShop = true;
         Singleton<UnityCallSDK>.Instance.CloseBanner();
     }
     public void MenuToScore()
@@ -152,6 +153,7 @@ public class MM_Animation : MonoBehaviour
     public void ShopToMenu()
     {
         status = "Menu";
+        Singleton<UnityCallSDK>.Instance.hasOpenShop = false;
         MainMenu.MoveIn(GUIAnimSystem.eGUIMove.SelfAndChildren);
         Shop.MoveOut(GUIAnimSystem.eGUIMove.SelfAndChildren);
         UnityCallSDK.U3dCallSDK("904");
@@ -167,6 +169,7 @@ public class MM_Animation : MonoBehaviour
     {
         // Status is set to "Menu" although the Store panel is shown, so Escape does nothing here.
         status = "Menu";
+        Singleton<UnityCallSDK>.Instance.hasOpenShop = false;
         Store.MoveIn(GUIAnimSystem.eGUIMove.SelfAndChildren);
         Shop.MoveOut(GUIAnimSystem.eGUIMove.SelfAndChildren);
     }

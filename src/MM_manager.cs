@@ -732,8 +732,8 @@ public class MM_manager : MonoBehaviour
             obj1.transform.FindChild("Medal_withoutnet").gameObject.SetActive(false);
             obj1.transform.FindChild("Grenade_withoutnet").gameObject.SetActive(false);
             obj1.transform.FindChild("Armor_withoutnet").gameObject.SetActive(false);
-        // otheritemtype is only ever set to "grenade" (in NewGetOneGrenade). With any other value
-        // neither branch runs and no prompt opens.
+        // otheritemtype is set by openOtherItem ("grenade" or "armor") and NewGetOneGrenade. With
+        // any other value neither branch runs and no prompt opens.
         if (otheritemtype == "grenade")
         {
             // Grenades and armour are always priced in cash, using grenadePrice and ArmorPrice.
@@ -1188,6 +1188,8 @@ public class MM_manager : MonoBehaviour
         // 30 marks a non-gun selection. TryGetGun and SuccessGetGun treat it as an unknown value
         // and send no per-gun event.
         Singleton<UnityCallSDK>.Instance.hasSelectWeapon = 30;
+        otheritemtype = type;
+        itemtype = type;
         if (type == "grenade")
         {
             CurrentGun.SetActive(false);
