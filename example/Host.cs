@@ -173,7 +173,7 @@ public class Host
         }
     }
 
-    /// <summary>Numbers, true/false, text, x,y,z, an object path, null.</summary>
+    /// <summary>Numbers, true/false, text, x,y,z, an object path, null; a list a,b,c for an array.</summary>
     static object Convert(string text, Type type)
     {
         if (text == "null") return null;
@@ -183,6 +183,13 @@ public class Host
             float[] v = text.Split(',').Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray();
             var vector = new Vector3(v[0], v[1], v.Length > 2 ? v[2] : 0);
             return type == typeof(Vector2) ? (object)(Vector2)vector : vector;
+        }
+        if (type.IsArray)
+        {
+            string[] items = text.Split(',');
+            var array = Array.CreateInstance(type.GetElementType(), items.Length);
+            for (int i = 0; i < items.Length; i++) array.SetValue(Convert(items[i], type.GetElementType()), i);
+            return array;
         }
         if (type == typeof(GameObject)) return Find(text);
         if (typeof(Component).IsAssignableFrom(type)) return Find(text).GetComponent(type);
