@@ -52,7 +52,11 @@ namespace UnityEngine
         /// <summary>Host call: forgets every object, pending call, preference and clock, as a new start of the player.</summary>
         public static void Reset(string prefsPath = null)
         {
-            foreach (GameObject go in objects.ToArray()) go.destroyed = true;
+            foreach (GameObject go in objects.ToArray())
+            {
+                go.destroyed = true;
+                foreach (Component c in go.components) c.destroyed = true;
+            }
             objects.Clear();
             behaviours.Clear();
             invokes.Clear();
