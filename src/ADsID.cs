@@ -22,6 +22,8 @@ public static class ADsID
     public const string AddArmor = "AddArmor";
     public const string Up3Level = "Up3Level";
     public const string Loading = "Loading";
+    public const string OpenLoading = "OpenLoading";
+    public const string HideLoading = "HideLoading";
     public const string medal_300 = "medal_300";
     public const string medal_500 = "medal_500";
     public const string medal_1250 = "medal_1250";

@@ -97,12 +97,12 @@ public class UnityCallSDK : Singleton<UnityCallSDK>
 
     public void OpenLoading()
     {
-        U3dCallSDK("OpenLoading");
+        U3dCallSDK(ADsID.OpenLoading);
     }
 
     public void HideLoading()
     {
-        U3dCallSDK("HideLoading");
+        U3dCallSDK(ADsID.HideLoading);
     }
 
     /// <summary>
