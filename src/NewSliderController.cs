@@ -587,7 +587,7 @@ public class NewSliderController : MonoBehaviour {
         _newLightEffect.OpenTwoFont();
         UpLevelADsCheck(PlayerPrefs.GetInt("NewGunUplv" + lastSelectGun, 0));
         SendDataSuccessADsUplevel(PlayerPrefs.GetInt("NewGunUplv" + lastSelectGun));
-        SendGunLevelData(PlayerPrefs.GetInt("NewGunUplv" + lastSelectGun) + 3);
+        SendGunLevelData(PlayerPrefs.GetInt("NewGunUplv" + lastSelectGun));
     }
     /// <summary>
     /// A failed or skipped ad flips the gun's ad line, so the next offer comes at the other line's

@@ -278,6 +278,8 @@ public class ShopTests
         Assert.False(Sdk.isUpLevelSend);
         Assert.True(Called("progress Up_2_try_upgrade_handgun_num [3] []"));
         Assert.True(Called("progress Up_2_success_upgrade_handgun_num [6] []"));
+        Assert.True(Called("progress Up_2_upgrade_handgun_num [6] []"));
+        Assert.False(Called("progress Up_2_upgrade_handgun_num [7] []"));
         Assert.True(Shown("Canvas/Shop/LightEffect"));
 
         PhoneSDK.VideoWatched = false;
