@@ -99,6 +99,7 @@ namespace UnityEngine
             for (int i = 0; i < frames && !QuitRequested; i++) Frame();
         }
 
+        /// <summary>Host call: one frame: Start, Update, the engine's own updates, Invoke, coroutines, async loads, Destroy, the scene load.</summary>
         public static void Frame()
         {
             Time.Advance(FrameStep);

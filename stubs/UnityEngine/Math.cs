@@ -89,10 +89,7 @@ namespace UnityEngine
 
     public static class Random
     {
-        static System.Random source = new System.Random(1);
-
-        /// <summary>Host call: makes the sequence repeatable.</summary>
-        public static void InitState(int seed) => source = new System.Random(seed);
+        static readonly System.Random source = new System.Random(1);
 
         /// <summary>The upper bound is exclusive for ints, as in Unity.</summary>
         public static int Range(int min, int max) => max <= min ? min : source.Next(min, max);
