@@ -326,7 +326,7 @@ public class GP_manager : MonoBehaviour
             tempt = 60 * PlayerPref.DefuseBombTime - timer;
             tempt = Mathf.Clamp(tempt, 0, tempt);
             minutes = Mathf.Floor(tempt / 60);
-            seconds = tempt % 60;
+            seconds = Mathf.Floor(tempt % 60);
             if (tempt <= 10)
             {
                 GPMain.TxtTime.color = Color.red;
@@ -343,7 +343,7 @@ public class GP_manager : MonoBehaviour
         {
             // Without a countdown the clock shows elapsed time. For example, 75 s shows as 1:15.
             minutes = Mathf.Floor(timer / 60);
-            seconds = timer % 60;
+            seconds = Mathf.Floor(timer % 60);
         }
 
         GPMain.TxtTime.text = string.Format("{0:0}:{1:00}", minutes, seconds);
@@ -642,14 +642,15 @@ public class GP_manager : MonoBehaviour
     }
 
     /// <summary>
-    /// Adds this match's timer to the saved lifetime total. It must run before timer is reset on
-    /// the next load.
+    /// Adds this match's timer to the saved lifetime total, once: the timer is then cleared, so
+    /// Home after GameCompleted adds nothing more. It must run before the next load.
     /// </summary>
     public void saveTotalTime()
     {
         PlayerPref.TotalTimePlayed = PlayerPrefs.GetFloat("Total Time Played");
         PlayerPref.TotalTimePlayed = PlayerPref.TotalTimePlayed + timer;
         PlayerPrefs.SetFloat("Total Time Played", PlayerPref.TotalTimePlayed);
+        timer = 0;
     }
 
     public void GameCompleted()
@@ -906,7 +907,7 @@ public class GP_manager : MonoBehaviour
         // Scene build index and mission number match. The info arrays are zero-based, so mission n
         // reads index n-1.
         int newlevelno = PlayerPref.MissionNo + 1;
-        UnityEngine.PlayerPrefs.SetInt("Total_unlock_levels", PlayerPref.MissionNo + 1);
+        UnityEngine.PlayerPrefs.SetInt("Total_unlock_levels", Mathf.Max(PlayerPrefs.GetInt("Total_unlock_levels"), PlayerPref.MissionNo + 1));
         PlayerPref.IsComeFromMenu = true;
 
 

@@ -36,6 +36,7 @@ public class SortedItems : MonoBehaviour {
 	private void LogItems(string title)
 	{
 		for (int i = 0; i < items.Count; i++) {
+			Debug.Log(title + ": " + items[i].itemName + " " + items[i].startPos);
 		}
 	}
 }

@@ -342,10 +342,10 @@ public class MM_manager : MonoBehaviour
         PlayerPref.TotalMedal = PlayerPrefs.GetInt("TotalMedal");
         
         // These static counters feed the shop's armour and grenade labels in Open_Waapon.
-        // Purchases update PlayerPref.TotalArmor and PlayerPref.TotalGrenade instead, and those
-        // are what ResetDoler shows.
-        TotalArmor = PlayerPrefs.GetInt("TotalArmor");
-        TotalGrenade = PlayerPrefs.GetInt("TotalGarnade");
+        // Purchases and rewarded videos update PlayerPref.TotalArmor and PlayerPref.TotalGrenade,
+        // which ResetDoler shows, so both are loaded here.
+        TotalArmor = PlayerPref.TotalArmor = PlayerPrefs.GetInt("TotalArmor");
+        TotalGrenade = PlayerPref.TotalGrenade = PlayerPrefs.GetInt("TotalGarnade");
 
         defaultvaluesset();
 
@@ -1287,7 +1287,7 @@ public class MM_manager : MonoBehaviour
         // "Total Time Played" is in seconds and is shown as minutes:seconds. Example: 125 s shows
         // "02:05". Minutes are not wrapped into hours, so 3725 s shows "62:05".
         B = Mathf.Floor(A / 60);
-        C = (A % 60);
+        C = Mathf.Floor(A % 60);
         OBScore.TxtTotalTime.text =   string.Format("{0:00}:{1:00}", B,C);
     }
     #endregion

@@ -174,7 +174,7 @@ public class NewBannerStyle : MonoBehaviour
         }
         if (gameObject != null)
         {
-            CancelInvoke("ReOpenBanner");
+            CancelInvoke("SendBanner");
         }
 
     }

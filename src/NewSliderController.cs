@@ -297,10 +297,12 @@ public class NewSliderController : MonoBehaviour {
     }
     /// <summary>
     /// Bought guns show the next upgrade price with the money icon. Unbought guns show the purchase
-    /// price with the medal icon. Anything above id 6 is treated as the grenade.
+    /// price with the medal icon. Anything above id 6 is treated as the grenade. The price block,
+    /// hidden at an item's cap, is shown again.
     /// </summary>
     void SetPriceUI()
     {
+        priceObj.SetActive(true);
         if (lastSelectGun <= 6)
         {
             if (CheckGunHasBuy(lastSelectGun))

@@ -59,9 +59,9 @@ public class TimeBomb : MonoBehaviour {
 		timer += Time.deltaTime;
 		temp = RemainingTime - timer;
 		
-		// For example, temp 75.4 gives minutes 1 and seconds 15.4, shown as "01:15".
+		// For example, temp 75.4 gives minutes 1 and seconds 15, shown as "01:15".
 		minutes = Mathf.Floor(temp / 60);
-		seconds = temp % 60;
+		seconds = Mathf.Floor(temp % 60);
 		
 		TxtTimeBump.text = string.Format("{0:00}:{1:00}", minutes, seconds);
 		

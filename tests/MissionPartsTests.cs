@@ -19,7 +19,6 @@ public class MissionPartsTests
     {
         Start();
         Play(3);
-        Tick(1f);
         Assert.Equal("01:59", Get<TextMesh>("TimeBomb/Timer").text);
         Aim(new Vector3(0, 0, 6), Vector3.forward);
         Tick(1.5f);
@@ -140,6 +139,7 @@ public class MissionPartsTests
         Assert.False(Get<XTweenColor>("Props/Sign").enabled);
 
         Assert.Equal(new[] { "ITEM01", "ITEM75", "ITEM64", "ITEM05" }, Get<SortedItems>("Props/Sorter").items.ConvertAll(i => i.itemName));
+        Assert.True(Logged("Unsorted: ITEM64 4") && Logged("Sorted: ITEM01 1"));
         Tick(30f);
         Assert.True(Shown("Props/Soldier/SoldierGun"));
     }

@@ -81,8 +81,9 @@ public class MissionTests
         Start(("TotalArmor", 1), ("TotalGarnade", 2));
         Play(1);
         GP_manager gp = Mission;
-        Tick(75f);
-        Assert.Equal("1:15", Text("HUD/Menu/TxtTime"));
+        GP_manager.timer = 119.6f;
+        Tick(0.1f);
+        Assert.Equal("1:59", Text("HUD/Menu/TxtTime"));
         gp.Health(39.6f);
         Assert.True(Shown("HUD/Menu/powerbar/bar_simple"));
         gp.Health(30);
@@ -138,7 +139,7 @@ public class MissionTests
         Play(3);
         GP_manager.timer = 109f;
         Tick(0.1f);
-        Assert.Equal("0:11", Text("HUD/Menu/TxtTime"));
+        Assert.Equal("0:10", Text("HUD/Menu/TxtTime"));
         Assert.Equal(Color.white, Get<Text>("HUD/Menu/TxtTime").color);
         Tick(1f);
         Assert.Equal(Color.red, Get<Text>("HUD/Menu/TxtTime").color);
@@ -182,6 +183,9 @@ public class MissionTests
         Assert.Equal(4, PlayerPrefs.GetInt("Total Enemies Kills In All Missions"));
         Tick(3f);
         Assert.True(Shown("HUD/Popups/EnjoyingWindow"));
+        float played = PlayerPrefs.GetFloat("Total Time Played");
+        Mission.Home();
+        Assert.Equal(played, PlayerPrefs.GetFloat("Total Time Played"));
     }
 
     [Fact]
@@ -289,7 +293,7 @@ public class MissionTests
     [Fact]
     public void NextMissionUnlocksAndRunsTheNextMissionUnfrozen()
     {
-        Start();
+        Start(("Total_unlock_levels", 3));
         Play(1);
         KillAll();
         Tick(3.5f);
@@ -300,7 +304,7 @@ public class MissionTests
         Assert.Equal(1, Time.timeScale);
         Assert.Equal(2, PlayerPref.MissionNo);
         Assert.Equal("Stop the suicide bomber", PlayerPref.MissionTask);
-        Assert.Equal(2, PlayerPrefs.GetInt("Total_unlock_levels"));
+        Assert.Equal(3, PlayerPrefs.GetInt("Total_unlock_levels"));
         Assert.True(Shown("HUD/LevelOneInfo"));
     }
 

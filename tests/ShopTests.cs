@@ -240,6 +240,7 @@ public class ShopTests
 
         Menu.openOtherItem("grenade");
         Tick(0.7f);
+        Assert.True(Shown("Canvas/Shop/Price"));
         shop.UpLevelBtnEvent();
         Assert.Equal(5, PlayerPrefs.GetInt("NewGarnadeUplv30"));
         Assert.Equal(99999 - 2500, PlayerPrefs.GetInt("TotalDoller"));

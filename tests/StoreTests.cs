@@ -55,13 +55,13 @@ public class StoreTests
     public void ScoreScreenShowsTheTotalsAndTimeAsMinutesAndSeconds()
     {
         Start(("Total Enemies Kills In All Missions", 12), ("Total HeadShot", 4), ("TotalMedal", 7), ("TotalDoller", 900));
-        PlayerPrefs.SetFloat("Total Time Played", 3725f);
+        PlayerPrefs.SetFloat("Total Time Played", 3719.64f);
         Menu.MenuToScore();
         Assert.Equal("12", Text("Canvas/Score/TxtKill"));
         Assert.Equal("4", Text("Canvas/Score/TxtHeadshot"));
         Assert.Equal("7", Text("Canvas/Score/TxtMedal"));
         Assert.Equal("900", Text("Canvas/Score/TxtCash"));
-        Assert.Equal("62:05", Text("Canvas/Score/TxtTotalTime"));
+        Assert.Equal("61:59", Text("Canvas/Score/TxtTotalTime"));
     }
 
     [Fact]
@@ -93,7 +93,7 @@ public class StoreTests
     [Fact]
     public void MenuVideosRewardAndCashAndMedalsWaitAMinute()
     {
-        Start();
+        Start(("TotalGarnade", 1), ("TotalArmor", 5));
         UnityAdsExample ads = Get<UnityAdsExample>("MM_Manager");
         ads.ShowRewardedAd("Cash");
         Assert.Equal(400, PlayerPrefs.GetInt("TotalDoller"));
@@ -109,8 +109,8 @@ public class StoreTests
         Assert.Equal(100, PlayerPrefs.GetInt("TotalMedal"));
         ads.ShowRewardedAd("Grenade");
         ads.ShowRewardedAd("Armor");
-        Assert.Equal(5, PlayerPrefs.GetInt("TotalGarnade"));
-        Assert.Equal(5, PlayerPrefs.GetInt("TotalArmor"));
+        Assert.Equal(6, PlayerPrefs.GetInt("TotalGarnade"));
+        Assert.Equal(10, PlayerPrefs.GetInt("TotalArmor"));
         Assert.True(Shown("Canvas/RewardAdsPanel/RewardAds/armor"));
         Assert.False(Shown("Canvas/RewardAdsPanel/RewardAds/grenade"));
 
@@ -146,6 +146,11 @@ public class StoreTests
         Tick(50f);
         Assert.Equal(3, Count("call OpenBanner_02"));
         Tick(11f);
+        Assert.Equal(4, Count("call OpenBanner_02"));
+
+        Sdk.OnBannerClosed();
+        Sdk.OnBannerKeptClosed();
+        Tick(61f);
         Assert.Equal(4, Count("call OpenBanner_02"));
     }
 

@@ -82,6 +82,7 @@ namespace UnityEngine
         public static int Clamp(int value, int min, int max) => value < min ? min : value > max ? max : value;
         public static float Clamp01(float value) => Clamp(value, 0f, 1f);
         public static float Floor(float f) => (float)Math.Floor(f);
+        public static int Max(int a, int b) => Math.Max(a, b);
         // Unity rounds halves to the even number, as Math.Round does.
         public static float Round(float f) => (float)Math.Round(f);
         public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
