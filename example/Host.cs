@@ -208,7 +208,10 @@ public class Host
         {
             switch (c)
             {
-                case Text text: sb.Append(" text=\"").Append(text.text).Append('"'); break;
+                case Text text:
+                    sb.Append(" text=\"").Append(text.text).Append('"');
+                    if (text.color != Color.white) sb.Append(" color=").Append(text.color);
+                    break;
                 case TextMesh mesh: sb.Append(" text=\"").Append(mesh.text).Append('"'); break;
                 case Image image:
                     sb.Append(" image=").Append((image.overrideSprite ?? image.sprite)?.name);
@@ -223,6 +226,7 @@ public class Host
                 case Camera cam: sb.Append(" fov=").Append(Format(cam.fieldOfView)); break;
             }
         }
+        if (t.localEulerAngles != Vector3.zero) sb.Append(" rotation=").Append(t.localEulerAngles);
         if (go.layer != 0) sb.Append(" layer=").Append(go.layer);
         sb.Append('\n');
         foreach (Transform child in t) Show(child, depth + 1, sb);

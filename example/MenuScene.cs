@@ -93,7 +93,7 @@ public static class MenuScene
         pages.sliderPower = Slider("Power", garage, 0, 100);
         pages.sliderspeed = Slider("Speed", garage, 0, 100);
         pages.sliderdefence = Slider("Defence", garage, 0, 100);
-        pages.locks = UI("CarLock", garage);
+        pages.locks = UI("CarLock", garage, false);
         pages.Total_coins = Text("TotalCoins", garage);
         pages.toggle_sound = Toggle("SoundToggle", garage);
         pages.m_Canvas = canvasGo.GetComponent<Canvas>();

@@ -254,6 +254,7 @@ public static class Missions
         hostage.transform.position = new Vector3(0, 0, 20);
         hostage.AddComponent<NavMeshAgent>();
         hostage.AddComponent<Animator>().Play("Scared");
+        hostage.AddComponent<CharacterDamage>();
         Hostage h = hostage.AddComponent<Hostage>();
         h.Target = Node("HostageTarget").transform;
         h.Target.position = new Vector3(10, 0, 20);
@@ -291,6 +292,7 @@ public static class Missions
         XTweenColor tint = Tween<XTweenColor>(sign.gameObject, 1f);
         tint.to = Color.red;
         tint.includeChildren = true;
+        tint.enabled = true;
         Node("Sorter", props).AddComponent<SortedItems>();
     }
 }

@@ -15,6 +15,9 @@ static class Game
 {
     public static readonly List<string> Log = new List<string>();
 
+    /// <summary>The example host of this start, for its commands.</summary>
+    public static Host Commands;
+
     /// <summary>A new player: no saved settings, the game's static state as at launch, the main menu loaded.</summary>
     public static void Start(params (string key, int value)[] saved)
     {
@@ -27,7 +30,7 @@ static class Game
         }
         Log.Clear();
         Debug.Output = Log.Add;
-        new Host(null);
+        Commands = new Host(null);
         foreach (var (key, value) in saved) PlayerPrefs.SetInt(key, value);
         Tick(0.1f);
     }

@@ -27,6 +27,7 @@ public class MenuTests
         Assert.Equal("1", Text("Canvas/LevelSelection/LevelPages/LevelNo1"));
         Assert.True(Go("Canvas/LevelSelection/LevelPages/LevelLock2").activeSelf);
         Assert.Equal("carprice0", Sprite("Canvas/LevelSelection/Garage/CarPrice"));
+        Assert.False(Go("Canvas/LevelSelection/Garage/CarLock").activeSelf);
         Assert.Equal(100, PlayerPrefs.GetInt("Temp_percentage =0"));
         Assert.Equal(50, PlayerPrefs.GetInt("Temp_percentage =10"));
         Assert.Equal("01", Text("Canvas/MainMenu/TextTotalQuest"));

@@ -29,6 +29,7 @@ public class MissionPartsTests
         Aim(new Vector3(0, 0, 6), Vector3.forward);
         Tick(2f);
         Assert.Equal("STOP", Get<TextMesh>("TimeBomb/Timer").text);
+        Assert.False(Get<AudioSource>("TimeBomb").isPlaying);
         Assert.Equal(1, PlayerPref.ExtraTask_achivement);
         Assert.Equal("拆除炸弹  1/1", Text("HUD/ExtraTask/Text"));
         Assert.True(Shown("TimeBomb/Spark"));
@@ -71,7 +72,8 @@ public class MissionPartsTests
         Assert.True(Get<Animator>("Hostage").GetCurrentAnimatorStateInfo(0).IsName("Idle"));
         Assert.Equal(1, Get<Animator>("Hostage").GetLayerWeight(1));
 
-        Get<Hostage>("Hostage").Die();
+        Kill("Hostage");
+        Assert.Equal(2, PlayerPref.KillEnemy);
         Assert.True(Get<Animator>("Hostage").GetCurrentAnimatorStateInfo(0).IsName("Death"));
         Tick(1.9f);
         Assert.False(Shown("HUD/GameOver"));
@@ -126,14 +128,8 @@ public class MissionPartsTests
         float angle = Go("Props/Radar").transform.localEulerAngles.y;
         Tick(2f);
         Assert.Equal(angle + 20, Go("Props/Radar").transform.localEulerAngles.y, 3);
+        Assert.Contains(" rotation=(0.0, ", Commands.Execute("show Props/Radar"));
 
-        Get<XTweenColor>("Props/Sign").enabled = true;
-        Tick(0.5f);
-        Color half = Get<Image>("Props/Sign").color;
-        Assert.Equal(1f, half.r);
-        Assert.Equal(0.5f, half.g, 1);
-        Assert.Equal(0.5f, half.a);
-        Tick(0.6f);
         Assert.Equal(new Color(1, 0, 0, 0.5f), Get<Image>("Props/Sign").color);
         Assert.Equal(new Color(1, 0, 0, 0.5f), Get<Text>("Props/Sign/Label").color);
         Assert.False(Get<XTweenColor>("Props/Sign").enabled);

@@ -124,12 +124,14 @@ public class MissionTests
         Assert.Equal(22, Go("FPS Player/FPS Camera/Weapon Camera/Sniper/Scope").layer);
         Assert.True(Shown("HUD/Zoomimage"));
         Get<Slider>("HUD/Menu/ZoomSlider").value = 10;
-        Assert.Equal(10, PlayerPref.Fov);
+        Tick(0.1f);
+        Assert.Equal(10, Get<Camera>("FPS Player/FPS Camera").fieldOfView);
         gp.Zoom_out();
         Tick(0.1f);
         Assert.Equal(8, Go("FPS Player/FPS Camera/Weapon Camera/Sniper").layer);
         Assert.False(Shown("HUD/Zoomimage"));
         Assert.Equal(90, Get<Camera>("FPS Player/FPS Camera/Weapon Camera").fieldOfView);
+        Assert.Equal(60, Get<Camera>("FPS Player/FPS Camera").fieldOfView);
     }
 
     [Fact]
@@ -143,6 +145,7 @@ public class MissionTests
         Assert.Equal(Color.white, Get<Text>("HUD/Menu/TxtTime").color);
         Tick(1f);
         Assert.Equal(Color.red, Get<Text>("HUD/Menu/TxtTime").color);
+        Assert.Contains("color=RGBA(1, 0, 0, 1)", Commands.Execute("show HUD/Menu/TxtTime"));
         GP_manager.timer = 120f;
         Tick(0.1f);
         Assert.Equal(0, Get<FPSPlayer>("FPS Player").hitPoints);
@@ -150,6 +153,12 @@ public class MissionTests
         Tick(1f);
         Assert.True(Shown("HUD/GameOver"));
         Assert.True(PlayerPref.IsGameOver);
+
+        Sdk.ReliveByVideo();
+        Tick(1f);
+        Assert.Equal(200, PlayerPrefs.GetInt("TotalDoller"));
+        Assert.Equal(1f, Time.timeScale);
+        Assert.False(PlayerPref.IsGameOver);
     }
 
     [Fact]

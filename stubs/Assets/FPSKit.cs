@@ -6,6 +6,20 @@ using UnityEngine;
 public class CameraControl : MonoBehaviour
 {
     public GameObject playerObj;
+    Camera view;
+    float ownFieldOfView;
+
+    void Start()
+    {
+        view = GetComponent<Camera>();
+        ownFieldOfView = view.fieldOfView;
+    }
+
+    /// <summary>While zoomed the camera takes the HUD's field of view (PlayerPref.Fov), else its own.</summary>
+    void Update()
+    {
+        view.fieldOfView = PlayerPref.IsZoom ? PlayerPref.Fov : ownFieldOfView;
+    }
 }
 
 public class WeaponEffects : MonoBehaviour
@@ -41,7 +55,8 @@ public class CharacterDamage : MonoBehaviour
     public float hitPoints = 100f;
     bool dead;
 
-    /// <summary>The first time the hit points reach 0 the character dies: the kill is counted and reported.</summary>
+    /// <summary>The first time the hit points reach 0 the character dies: the kill is counted and reported.
+    /// A hostage is not a kill: it plays its own death.</summary>
     public void ApplyDamage(float damage, Vector3 attackDir, Vector3 attackerPos, Transform attacker, bool isPlayer, bool isExplosion, Object hitBody = null, float bodyHitForce = 0f)
     {
         if (dead)
@@ -54,6 +69,11 @@ public class CharacterDamage : MonoBehaviour
             return;
         }
         dead = true;
+        if (GetComponent<Hostage>() != null)
+        {
+            GetComponent<Hostage>().Die();
+            return;
+        }
         PlayerPref.KillEnemy++;
         GameObject.Find("GP_Manager").GetComponent<GP_manager>().KillEnemy();
         foreach (Hostage hostage in FindObjectsOfType<Hostage>())

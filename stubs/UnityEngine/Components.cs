@@ -35,6 +35,12 @@ namespace UnityEngine
             isPlaying = true;
             paused = false;
         }
+
+        /// <summary>A disabled source, or one on a deactivated object, stops.</summary>
+        internal override void EnabledChanged(bool nowEnabled)
+        {
+            if (!nowEnabled) Stop();
+        }
     }
 
     public struct AnimatorStateInfo

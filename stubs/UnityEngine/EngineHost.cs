@@ -99,9 +99,11 @@ namespace UnityEngine
             for (int i = 0; i < frames && !QuitRequested; i++) Frame();
         }
 
-        /// <summary>Host call: one frame: Start, Update, the engine's own updates, Invoke, coroutines, async loads, Destroy, the scene load.</summary>
+        /// <summary>Host call: one frame: a load requested between frames, Start, Update, the engine's own updates, Invoke,
+        /// coroutines, async loads, Destroy, the scene load requested during the frame.</summary>
         public static void Frame()
         {
+            FinishLoad();
             Time.Advance(FrameStep);
             Input.BeginFrame();
             foreach (MonoBehaviour mb in behaviours.ToArray())
