@@ -69,9 +69,10 @@ public class CharacterDamage : MonoBehaviour
             return;
         }
         dead = true;
-        if (GetComponent<Hostage>() != null)
+        Hostage self = GetComponent<Hostage>();
+        if (self != null)
         {
-            GetComponent<Hostage>().Die();
+            self.Die();
             return;
         }
         PlayerPref.KillEnemy++;
