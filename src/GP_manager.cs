@@ -332,8 +332,8 @@ public class GP_manager : MonoBehaviour
                 GPMain.TxtTime.color = Color.red;
             }
             // This stays true on every later frame until GameOver sets IsGameOver, one second
-            // after Timeover.
-            if (tempt <= 0)
+            // after Timeover, so Timeover runs only while no GameOver is pending.
+            if (tempt <= 0 && !IsInvoking("GameOver"))
             {
                 Timeover(Camera.main.transform.position);
             }

@@ -153,6 +153,7 @@ public class MissionTests
         Tick(1f);
         Assert.True(Shown("HUD/GameOver"));
         Assert.True(PlayerPref.IsGameOver);
+        Assert.Single(Log, line => line == "Explosion at (0.0, 0.0, 0.0)");
 
         Sdk.ReliveByVideo();
         Tick(1f);

@@ -76,6 +76,7 @@ namespace UnityEngine
         public void InvokeRepeating(string methodName, float time, float repeatRate) => EngineHost.AddInvoke(this, methodName, time, repeatRate);
         public void CancelInvoke(string methodName) => EngineHost.invokes.RemoveAll(i => i.owner == this && i.method == methodName);
         public void CancelInvoke() => EngineHost.invokes.RemoveAll(i => i.owner == this);
+        public bool IsInvoking(string methodName) => EngineHost.invokes.Exists(i => i.owner == this && i.method == methodName);
 
         /// <summary>Runs to its first yield at once, then resumes in the frames after, while the object stays active.</summary>
         public Coroutine StartCoroutine(IEnumerator routine)
