@@ -1214,7 +1214,10 @@ public class MM_manager : MonoBehaviour
         //切后台切回来
         Singleton<UnityCallSDK>.Instance.Loading(() =>
         {
-            _loading.SetActive(false);
+            if (_loading != null)
+            {
+                _loading.SetActive(false);
+            }
             MenutoShop();
             GetComponent<MM_Animation>().MenuToLevelSelection();
         });

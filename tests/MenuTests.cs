@@ -152,6 +152,16 @@ public class MenuTests
     }
 
     [Fact]
+    public void PlayWithoutALoadingOverlayStillOpensLevelSelection()
+    {
+        Start();
+        Menu._loading = null;
+        Menu.NewPlayFunc();
+        Tick(0.6f);
+        Assert.True(Shown("Canvas/LevelSelection"));
+    }
+
+    [Fact]
     public void OpenLevelShowsThatLevelsSlider()
     {
         Start();
