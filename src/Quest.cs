@@ -305,6 +305,8 @@ public class Quest : MonoBehaviour {
 			}
 		}
 		
+		items.RemoveRange(0, items.Count);
+		quest.Clear ();
 		// TotalQuest counts tasks that are claimable, meaning not completed and at 100 percent or
 		// more.
 		totalquest = 0;
@@ -328,8 +330,6 @@ public class Quest : MonoBehaviour {
 				totalquest ++;
 			}
 		}
-		items.RemoveRange(0, items.Count);
-		quest.Clear ();
 		
 		// Descending order puts claimable tasks first, then tasks in progress, then negative
 		// values.

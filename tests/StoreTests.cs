@@ -16,7 +16,6 @@ public class StoreTests
     {
         Start(("Total Enemies Kills In All Missions", 3), ("Total HeadShot", 3), ("TotalMedal", 5));
         Assert.Equal("02", Text("Canvas/MainMenu/TextTotalQuest"));
-        Quests.resetQuest();
         Assert.True(Shown(Row(1, "Claim")));
         Assert.False(Shown(Row(1, "slider_percentage")));
         Assert.Equal(0, Get<Slider>(Row(1, "Claim/No")).value);
