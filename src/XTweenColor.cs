@@ -89,24 +89,24 @@ public class XTweenColor : XTweener
 
         if (includeChildren)
         {
-            // GetComponentsInChildren includes this object, so the captured alpha is written back
-            // onto the main target here as well.
+            // GetComponentsInChildren includes this object. Each one keeps its own alpha, as the
+            // main target does above.
             var imageArr = GetComponentsInChildren<Image>();
             foreach (var image in imageArr)
             {
-                image.color = value;
+                image.color = new Color(value.r, value.g, value.b, image.color.a);
             }
             
             var rawImageArr = GetComponentsInChildren<RawImage>();
             foreach (var image in rawImageArr)
             {
-                image.color = value;
+                image.color = new Color(value.r, value.g, value.b, image.color.a);
             }
             
             var textArr = GetComponentsInChildren<Text>();
             foreach (var text in textArr)
             {
-                text.color = value;
+                text.color = new Color(value.r, value.g, value.b, text.color.a);
             }
         }
     }

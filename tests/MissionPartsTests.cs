@@ -131,7 +131,7 @@ public class MissionPartsTests
         Assert.Contains(" rotation=(0.0, ", Commands.Execute("show Props/Radar"));
 
         Assert.Equal(new Color(1, 0, 0, 0.5f), Get<Image>("Props/Sign").color);
-        Assert.Equal(new Color(1, 0, 0, 0.5f), Get<Text>("Props/Sign/Label").color);
+        Assert.Equal(new Color(1, 0, 0, 1), Get<Text>("Props/Sign/Label").color);
         Assert.False(Get<XTweenColor>("Props/Sign").enabled);
 
         Assert.Equal(new[] { "ITEM01", "ITEM75", "ITEM64", "ITEM05" }, Get<SortedItems>("Props/Sorter").items.ConvertAll(i => i.itemName));
