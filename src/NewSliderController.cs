@@ -84,9 +84,12 @@ public class NewSliderController : MonoBehaviour {
         // the default of 1.
         currentGunLv = (lastSelectGun==30)?PlayerPrefs.GetInt("NewGarnadeUplv" + lastSelectGun,1):PlayerPrefs.GetInt("NewGunUplv" + lastSelectGun, 1);
         SetSliderHeaderLv(currentGunLv);
-        // The video-ad triple level-up is offered only for guns.
+        // The video-ad triple level-up is offered only for guns; the grenade hides its button.
         if (lastSelectGun != 30) {
             UpLevelADsCheck(currentGunLv);
+        }
+        else {
+            CloseADsLevelUp();
         }
         ShowGreenValue();
         if (lastSelectGun == 30)

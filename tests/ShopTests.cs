@@ -266,6 +266,9 @@ public class ShopTests
         Get<NewSliderController>("Canvas/Shop").UpLevelBtnEvent();
         Assert.Equal(5, PlayerPrefs.GetInt("NewGunUplv1"));
         Assert.True(Shown("Canvas/Shop/Price/UpLevelAdBtn"));
+        Menu.openOtherItem("grenade");
+        Tick(0.02f);
+        Assert.False(Shown("Canvas/Shop/Price/UpLevelAdBtn"));
     }
 
     [Fact]
