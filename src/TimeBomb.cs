@@ -58,8 +58,10 @@ public class TimeBomb : MonoBehaviour {
 		}
 		timer += Time.deltaTime;
 		temp = RemainingTime - timer;
+		temp = Mathf.Clamp(temp, 0, temp);
 		
-		// For example, temp 75.4 gives minutes 1 and seconds 15, shown as "01:15".
+		// For example, temp 75.4 gives minutes 1 and seconds 15, shown as "01:15". A negative
+		// result is clamped to 0, so a run-out countdown stays at "00:00".
 		minutes = Mathf.Floor(temp / 60);
 		seconds = Mathf.Floor(temp % 60);
 		

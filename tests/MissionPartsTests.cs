@@ -54,6 +54,8 @@ public class MissionPartsTests
         Tick(4f);
         Assert.Equal("", Bar);
         Assert.Equal(0, PlayerPref.ExtraTask_achivement);
+        Tick(113f);
+        Assert.Equal("00:00", Get<TextMesh>("TimeBomb/Timer").text);
     }
 
     [Fact]
