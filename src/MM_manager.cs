@@ -341,9 +341,9 @@ public class MM_manager : MonoBehaviour
         PlayerPref.TotalDoller = PlayerPrefs.GetInt("TotalDoller");
         PlayerPref.TotalMedal = PlayerPrefs.GetInt("TotalMedal");
         
-        // These static counters feed the shop's armour and grenade labels in Open_Waapon.
         // Purchases and rewarded videos update PlayerPref.TotalArmor and PlayerPref.TotalGrenade,
-        // which ResetDoler shows, so both are loaded here.
+        // which the shop's armour and grenade labels show (Open_Waapon, ResetDoler), so both are
+        // loaded here.
         TotalArmor = PlayerPref.TotalArmor = PlayerPrefs.GetInt("TotalArmor");
         TotalGrenade = PlayerPref.TotalGrenade = PlayerPrefs.GetInt("TotalGarnade");
 
@@ -460,8 +460,8 @@ public class MM_manager : MonoBehaviour
 
         OBWeapon.TxtTotalDaller.text = string.Empty + PlayerPref.TotalDoller; 
         OBWeapon.TxtTotalMedal.text = string.Empty + PlayerPref.TotalMedal; 
-        OBWeapon.TxtTotalArmor.text = string.Empty + TotalArmor;
-        OBWeapon.TxtTotalGarnade.text = string.Empty + TotalGrenade; 
+        OBWeapon.TxtTotalArmor.text = string.Empty + PlayerPref.TotalArmor;
+        OBWeapon.TxtTotalGarnade.text = string.Empty + PlayerPref.TotalGrenade; 
 
         OBWeapon.TxtGunName.text = OBWeapon.GunName[Gun_Num];
 

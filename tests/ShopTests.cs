@@ -79,6 +79,9 @@ public class ShopTests
         Menu.ResetDoler();
         Assert.Equal("2", Text("Canvas/Shop/TxtTotalGarnade"));
         Assert.Equal("150", Text("Canvas/MainMenu/TxtCash"));
+        Menu.Open_Waapon();
+        Assert.Equal("2", Text("Canvas/Shop/TxtTotalGarnade"));
+        Assert.Equal("1", Text("Canvas/Shop/TxtTotalArmor"));
     }
 
     [Fact]
