@@ -167,8 +167,7 @@ public class MM_Animation : MonoBehaviour
     }
     public void ShopToStore()
     {
-        // Status is set to "Menu" although the Store panel is shown, so Escape does nothing here.
-        status = "Menu";
+        status = "Store";
         Singleton<UnityCallSDK>.Instance.hasOpenShop = false;
         Store.MoveIn(GUIAnimSystem.eGUIMove.SelfAndChildren);
         Shop.MoveOut(GUIAnimSystem.eGUIMove.SelfAndChildren);
