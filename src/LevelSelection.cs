@@ -150,7 +150,8 @@ public class LevelSelection : MonoBehaviour
             portion_no++;
         }
         level_slider.value = portion_no * 0.1f;
-        // Unlike Start, paging only toggles the locks and leaves the level number texts active.
+        // Unlike Start, paging hides no level number texts; it shows those of unlocked slots,
+        // which Start may have hidden on another page.
         for (int i = 0; i < Text_levelno.Length; i++)
         {
             Text_levelno[i].text = string.Empty + (i + 1 + portion_no * Text_levelno.Length);
@@ -161,6 +162,7 @@ public class LevelSelection : MonoBehaviour
             else
             {
                 lock_[i].SetActive(false);
+                Text_levelno[i].gameObject.SetActive(true);
             }
         }
     }
@@ -181,6 +183,7 @@ public class LevelSelection : MonoBehaviour
             else
             {
                 lock_[i].SetActive(false);
+                Text_levelno[i].gameObject.SetActive(true);
             }
         }
     }
