@@ -489,7 +489,7 @@ public class MM_manager : MonoBehaviour
                 WLock[i].SetActive(true);
                 WPrice[i].SetActive(true);
                 OBWeapon.CUpdrage[0].SetActive(true);
-                CurrentUpgradeGun_Level = OBWeapon.CUpdrage[1];
+                CurrentUpgradeGun_Level = OBWeapon.CUpdrage[0];
             }else{  
                 IsGunBuyed = true;
                 OBWeapon.Buy.SetActive(false);

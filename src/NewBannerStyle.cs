@@ -72,9 +72,12 @@ public class NewBannerStyle : MonoBehaviour
     {
         yield return new WaitForSeconds(0.3f);
         // The interval is read only here, after the first query's callbacks may have updated
-        // repeatTime; a repeatTime of 0 would make InvokeRepeating fire every frame, hence the
-        // cancel below.
-        InvokeRepeating("RepeatSendId", repeatTime, repeatTime);
+        // repeatTime; InvokeRepeating rejects a repeatTime of 0, so none is scheduled then and
+        // the cancel below stops any earlier one.
+        if (repeatTime > 0)
+        {
+            InvokeRepeating("RepeatSendId", repeatTime, repeatTime);
+        }
         if (repeatTime == 0)
         {
 
