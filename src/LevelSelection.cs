@@ -228,8 +228,8 @@ public class LevelSelection : MonoBehaviour
             btn_play_car.sprite = btn_play_car_img[0];
             btn_buy_car.sprite = btn_buy_car_img[1];
             // Sprite index 6 is used for owned cars, so car_price_sprite needs at least seven
-            // entries.
-            car_price_img.sprite = car_price_sprite[6];
+            // entries. Car 0 keeps its own price sprite, as in Btn_car_back.
+            car_price_img.sprite = car_price_sprite[carmodel > 0 ? 6 : 0];
             locks.SetActive(false);
         }
     }
