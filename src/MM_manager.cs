@@ -643,15 +643,15 @@ public class MM_manager : MonoBehaviour
         PlayerPref.TotalMedal = PlayerPrefs.GetInt("TotalMedal");
         // Every prompt variant is hidden first so that exactly one message, online or offline, is
         // visible when the panel opens.
-        var obj = OBWeapon.LOfMondy.transform.FindChild("Panel").gameObject;
-        obj.transform.FindChild("Cash").gameObject.SetActive(false);
-        obj.transform.FindChild("Medal").gameObject.SetActive(false);
-        obj.transform.FindChild("Grenade").gameObject.SetActive(false);
-        obj.transform.FindChild("Armor").gameObject.SetActive(false);
-        obj.transform.FindChild("Cash_withoutnet").gameObject.SetActive(false);
-        obj.transform.FindChild("Medal_withoutnet").gameObject.SetActive(false);
-        obj.transform.FindChild("Grenade_withoutnet").gameObject.SetActive(false);
-        obj.transform.FindChild("Armor_withoutnet").gameObject.SetActive(false);
+        var lackPanel = OBWeapon.LOfMondy.transform.FindChild("Panel").gameObject;
+        lackPanel.transform.FindChild("Cash").gameObject.SetActive(false);
+        lackPanel.transform.FindChild("Medal").gameObject.SetActive(false);
+        lackPanel.transform.FindChild("Grenade").gameObject.SetActive(false);
+        lackPanel.transform.FindChild("Armor").gameObject.SetActive(false);
+        lackPanel.transform.FindChild("Cash_withoutnet").gameObject.SetActive(false);
+        lackPanel.transform.FindChild("Medal_withoutnet").gameObject.SetActive(false);
+        lackPanel.transform.FindChild("Grenade_withoutnet").gameObject.SetActive(false);
+        lackPanel.transform.FindChild("Armor_withoutnet").gameObject.SetActive(false);
         if (OBWeapon.IsBuyedByDoller[Gun_Num])
         {
             // The prompt opens only when the balance covers the price. The actual deduction
@@ -675,11 +675,11 @@ public class MM_manager : MonoBehaviour
               
                 if (Application.internetReachability == NetworkReachability.NotReachable)
                 {
-                    obj.transform.FindChild("Cash_withoutnet").gameObject.SetActive(true);
+                    lackPanel.transform.FindChild("Cash_withoutnet").gameObject.SetActive(true);
                 }
                 else
                 {
-                    obj.transform.FindChild("Cash").gameObject.SetActive(true);
+                    lackPanel.transform.FindChild("Cash").gameObject.SetActive(true);
                 }
                 OBWeapon.LOfMondy.SetActive(true);
             }
@@ -694,11 +694,11 @@ public class MM_manager : MonoBehaviour
             {
                 if (Application.internetReachability == NetworkReachability.NotReachable)
                 {
-                    obj.transform.FindChild("Medal_withoutnet").gameObject.SetActive(true);
+                    lackPanel.transform.FindChild("Medal_withoutnet").gameObject.SetActive(true);
                 }
                 else
                 {
-                    obj.transform.FindChild("Medal").gameObject.SetActive(true);
+                    lackPanel.transform.FindChild("Medal").gameObject.SetActive(true);
                 }
                 OBWeapon.LOfMondy.SetActive(true);
             }
@@ -716,22 +716,22 @@ public class MM_manager : MonoBehaviour
 
             // Both the confirm panel and the not-enough-money panel reset their children, so a
             // variant left over from an earlier call cannot stay visible.
-            var obj = OBWeapon.SWantoBuyOtherItem.transform.FindChild("Panel").gameObject; 
-            obj.transform.FindChild("Grenade").gameObject.SetActive(false);
-            obj.transform.FindChild("Armor").gameObject.SetActive(false);
+            var confirmPanel = OBWeapon.SWantoBuyOtherItem.transform.FindChild("Panel").gameObject; 
+            confirmPanel.transform.FindChild("Grenade").gameObject.SetActive(false);
+            confirmPanel.transform.FindChild("Armor").gameObject.SetActive(false);
            
-            obj.transform.FindChild("Grenade_withoutnet").gameObject.SetActive(false);
-            obj.transform.FindChild("Armor_withoutnet").gameObject.SetActive(false); 
+            confirmPanel.transform.FindChild("Grenade_withoutnet").gameObject.SetActive(false);
+            confirmPanel.transform.FindChild("Armor_withoutnet").gameObject.SetActive(false); 
 
-            var obj1 = OBWeapon.LOfMondy.transform.FindChild("Panel").gameObject;
-            obj1.transform.FindChild("Cash").gameObject.SetActive(false);
-            obj1.transform.FindChild("Medal").gameObject.SetActive(false);
-            obj1.transform.FindChild("Grenade").gameObject.SetActive(false);
-            obj1.transform.FindChild("Armor").gameObject.SetActive(false);
-            obj1.transform.FindChild("Cash_withoutnet").gameObject.SetActive(false);
-            obj1.transform.FindChild("Medal_withoutnet").gameObject.SetActive(false);
-            obj1.transform.FindChild("Grenade_withoutnet").gameObject.SetActive(false);
-            obj1.transform.FindChild("Armor_withoutnet").gameObject.SetActive(false);
+            var lackPanel = OBWeapon.LOfMondy.transform.FindChild("Panel").gameObject;
+            lackPanel.transform.FindChild("Cash").gameObject.SetActive(false);
+            lackPanel.transform.FindChild("Medal").gameObject.SetActive(false);
+            lackPanel.transform.FindChild("Grenade").gameObject.SetActive(false);
+            lackPanel.transform.FindChild("Armor").gameObject.SetActive(false);
+            lackPanel.transform.FindChild("Cash_withoutnet").gameObject.SetActive(false);
+            lackPanel.transform.FindChild("Medal_withoutnet").gameObject.SetActive(false);
+            lackPanel.transform.FindChild("Grenade_withoutnet").gameObject.SetActive(false);
+            lackPanel.transform.FindChild("Armor_withoutnet").gameObject.SetActive(false);
         // otheritemtype is set by openOtherItem ("grenade" or "armor") and NewGetOneGrenade. With
         // any other value neither branch runs and no prompt opens.
         if (otheritemtype == "grenade")
@@ -742,11 +742,11 @@ public class MM_manager : MonoBehaviour
                 OBWeapon.SWantoBuyOtherItem.SetActive(true);
                 if (Application.internetReachability == NetworkReachability.NotReachable)
                 {
-                    obj.transform.FindChild("Grenade_withoutnet").gameObject.SetActive(true);
+                    confirmPanel.transform.FindChild("Grenade_withoutnet").gameObject.SetActive(true);
                 }
                 else
                 {
-                    obj.transform.FindChild("Grenade").gameObject.SetActive(true);
+                    confirmPanel.transform.FindChild("Grenade").gameObject.SetActive(true);
                 }
             }
             else
@@ -754,11 +754,11 @@ public class MM_manager : MonoBehaviour
                 //RewardAd不可用补充提示网络错误
                 if (Application.internetReachability == NetworkReachability.NotReachable)
                 {
-                    obj1.transform.FindChild("Grenade_withoutnet").gameObject.SetActive(true);
+                    lackPanel.transform.FindChild("Grenade_withoutnet").gameObject.SetActive(true);
                 }
                 else
                 {
-                    obj1.transform.FindChild("Grenade").gameObject.SetActive(true);
+                    lackPanel.transform.FindChild("Grenade").gameObject.SetActive(true);
                 }
                 OBWeapon.LOfMondy.SetActive(true);
             }
@@ -771,11 +771,11 @@ public class MM_manager : MonoBehaviour
           
                 if (Application.internetReachability == NetworkReachability.NotReachable)
                 {
-                    obj.transform.FindChild("Armor_withoutnet").gameObject.SetActive(true);
+                    confirmPanel.transform.FindChild("Armor_withoutnet").gameObject.SetActive(true);
                 }
                 else
                 {
-                    obj.transform.FindChild("Armor").gameObject.SetActive(true);
+                    confirmPanel.transform.FindChild("Armor").gameObject.SetActive(true);
                 }
 
             }
@@ -784,11 +784,11 @@ public class MM_manager : MonoBehaviour
                 //RewardAd不可用补充提示网络错误
                 if (Application.internetReachability == NetworkReachability.NotReachable)
                 {
-                    obj1.transform.FindChild("Armor_withoutnet").gameObject.SetActive(true);
+                    lackPanel.transform.FindChild("Armor_withoutnet").gameObject.SetActive(true);
                 }
                 else
                 {
-                    obj1.transform.FindChild("Armor").gameObject.SetActive(true);
+                    lackPanel.transform.FindChild("Armor").gameObject.SetActive(true);
                 }
                 OBWeapon.LOfMondy.SetActive(true);
             }
@@ -973,15 +973,15 @@ public class MM_manager : MonoBehaviour
         // The price label is refreshed from the current level before the prompt opens, so it
         // matches what YesUpdrage(1) will charge.
         OBWeapon.CTxtupgradePrice.text = "" + OBWeapon.upgradePrice[PlayerPrefs.GetInt("upgrade" + Gun_Num)];
-        var obj = OBWeapon.LOfMondy.transform.FindChild("Panel").gameObject;
-        obj.transform.FindChild("Cash").gameObject.SetActive(false);
-        obj.transform.FindChild("Medal").gameObject.SetActive(false);
-        obj.transform.FindChild("Grenade").gameObject.SetActive(false);
-        obj.transform.FindChild("Armor").gameObject.SetActive(false);
-        obj.transform.FindChild("Cash_withoutnet").gameObject.SetActive(false);
-        obj.transform.FindChild("Medal_withoutnet").gameObject.SetActive(false);
-        obj.transform.FindChild("Grenade_withoutnet").gameObject.SetActive(false);
-        obj.transform.FindChild("Armor_withoutnet").gameObject.SetActive(false);
+        var lackPanel = OBWeapon.LOfMondy.transform.FindChild("Panel").gameObject;
+        lackPanel.transform.FindChild("Cash").gameObject.SetActive(false);
+        lackPanel.transform.FindChild("Medal").gameObject.SetActive(false);
+        lackPanel.transform.FindChild("Grenade").gameObject.SetActive(false);
+        lackPanel.transform.FindChild("Armor").gameObject.SetActive(false);
+        lackPanel.transform.FindChild("Cash_withoutnet").gameObject.SetActive(false);
+        lackPanel.transform.FindChild("Medal_withoutnet").gameObject.SetActive(false);
+        lackPanel.transform.FindChild("Grenade_withoutnet").gameObject.SetActive(false);
+        lackPanel.transform.FindChild("Armor_withoutnet").gameObject.SetActive(false);
         if (type == 1)
         {
             if (PlayerPref.TotalDoller >= OBWeapon.upgradePrice[PlayerPrefs.GetInt("upgrade" + Gun_Num)])
@@ -993,11 +993,11 @@ public class MM_manager : MonoBehaviour
             {
                 if (Application.internetReachability == NetworkReachability.NotReachable)
                 {
-                    obj.transform.FindChild("Cash_withoutnet").gameObject.SetActive(true);
+                    lackPanel.transform.FindChild("Cash_withoutnet").gameObject.SetActive(true);
                 }
                 else
                 {
-                    obj.transform.FindChild("Cash").gameObject.SetActive(true);
+                    lackPanel.transform.FindChild("Cash").gameObject.SetActive(true);
                 }
                 OBWeapon.LOfMondy.SetActive(true);
             }
@@ -1010,18 +1010,18 @@ public class MM_manager : MonoBehaviour
             OBWeapon.slBUpgRange.value = OBWeapon.upgRange[Gun_Num];
             OBWeapon.slBUpgDamage.value = OBWeapon.upgDamage[Gun_Num];
             OBWeapon.slBUpgAccuracy.value = OBWeapon.upgAccuracy[Gun_Num];
-            int quan1 = upgragevalue(OBWeapon.upgRange[Gun_Num], OBWeapon.range[Gun_Num]);
-            int quan2 = upgragevalue(OBWeapon.upgDamage[Gun_Num], OBWeapon.damage[Gun_Num]);
-            int quan3 = upgragevalue(OBWeapon.upgAccuracy[Gun_Num], OBWeapon.accuracy[Gun_Num]);
+            int rangeStep = upgragevalue(OBWeapon.upgRange[Gun_Num], OBWeapon.range[Gun_Num]);
+            int damageStep = upgragevalue(OBWeapon.upgDamage[Gun_Num], OBWeapon.damage[Gun_Num]);
+            int accuracyStep = upgragevalue(OBWeapon.upgAccuracy[Gun_Num], OBWeapon.accuracy[Gun_Num]);
             // The bonus is per-step gain times the current upgrade level, read before YesUpdrage
             // increments it. Example: step 10 at level 2 gives plus_range 20. These fields are
             // only filled here, so WeaponUpgrade(1) must run before YesUpdrage(1).
-            plus_range = quan1 * PlayerPrefs.GetInt("upgrade" + Gun_Num);
-            plus_demage = quan2 * PlayerPrefs.GetInt("upgrade" + Gun_Num);
-            plus_accuracy = quan3 * PlayerPrefs.GetInt("upgrade" + Gun_Num);
-            OBWeapon.slBPlusRange.value = OBWeapon.range[Gun_Num] + quan1 * PlayerPrefs.GetInt("upgrade" + Gun_Num);
-            OBWeapon.slBPlusDamage.value = OBWeapon.damage[Gun_Num] + quan2 * PlayerPrefs.GetInt("upgrade" + Gun_Num);
-            OBWeapon.slBPlusAccuracy.value = OBWeapon.accuracy[Gun_Num] + quan3 * PlayerPrefs.GetInt("upgrade" + Gun_Num);
+            plus_range = rangeStep * PlayerPrefs.GetInt("upgrade" + Gun_Num);
+            plus_demage = damageStep * PlayerPrefs.GetInt("upgrade" + Gun_Num);
+            plus_accuracy = accuracyStep * PlayerPrefs.GetInt("upgrade" + Gun_Num);
+            OBWeapon.slBPlusRange.value = OBWeapon.range[Gun_Num] + rangeStep * PlayerPrefs.GetInt("upgrade" + Gun_Num);
+            OBWeapon.slBPlusDamage.value = OBWeapon.damage[Gun_Num] + damageStep * PlayerPrefs.GetInt("upgrade" + Gun_Num);
+            OBWeapon.slBPlusAccuracy.value = OBWeapon.accuracy[Gun_Num] + accuracyStep * PlayerPrefs.GetInt("upgrade" + Gun_Num);
         }
         else if (type == 2)
         {
@@ -1035,11 +1035,11 @@ public class MM_manager : MonoBehaviour
 
                 if (Application.internetReachability == NetworkReachability.NotReachable)
                 {
-                    obj.transform.FindChild("Medal_withoutnet").gameObject.SetActive(true);
+                    lackPanel.transform.FindChild("Medal_withoutnet").gameObject.SetActive(true);
                 }
                 else
                 {
-                    obj.transform.FindChild("Medal").gameObject.SetActive(true);
+                    lackPanel.transform.FindChild("Medal").gameObject.SetActive(true);
                 }
                 OBWeapon.LOfMondy.SetActive(true);
             }
@@ -1053,45 +1053,45 @@ public class MM_manager : MonoBehaviour
     public void ItemUpgrade()
     {
 
-        var obj = OBWeapon.LOfMondy.transform.FindChild("Panel").gameObject;
-        obj.transform.FindChild("Cash").gameObject.SetActive(false);
-        obj.transform.FindChild("Medal").gameObject.SetActive(false);
-        obj.transform.FindChild("Grenade").gameObject.SetActive(false);
-        obj.transform.FindChild("Armor").gameObject.SetActive(false);
-        obj.transform.FindChild("Cash_withoutnet").gameObject.SetActive(false);
-        obj.transform.FindChild("Medal_withoutnet").gameObject.SetActive(false);
-        obj.transform.FindChild("Grenade_withoutnet").gameObject.SetActive(false);
-        obj.transform.FindChild("Armor_withoutnet").gameObject.SetActive(false);
+        var lackPanel = OBWeapon.LOfMondy.transform.FindChild("Panel").gameObject;
+        lackPanel.transform.FindChild("Cash").gameObject.SetActive(false);
+        lackPanel.transform.FindChild("Medal").gameObject.SetActive(false);
+        lackPanel.transform.FindChild("Grenade").gameObject.SetActive(false);
+        lackPanel.transform.FindChild("Armor").gameObject.SetActive(false);
+        lackPanel.transform.FindChild("Cash_withoutnet").gameObject.SetActive(false);
+        lackPanel.transform.FindChild("Medal_withoutnet").gameObject.SetActive(false);
+        lackPanel.transform.FindChild("Grenade_withoutnet").gameObject.SetActive(false);
+        lackPanel.transform.FindChild("Armor_withoutnet").gameObject.SetActive(false);
 
         // Item upgrade prices come from OtherItemPrice and are indexed by the item's level. They
         // are paid in medals.
         if (PlayerPref.TotalMedal >= OBWeapon.OtherItemPrice[PlayerPrefs.GetInt("upgrade" + itemtype)])
         {
             OBWeapon.SWantoUpgradeItem.SetActive(true);
-            var obj1 = OBWeapon.SWantoUpgradeItem.transform.FindChild("Panel").gameObject;
+            var confirmPanel = OBWeapon.SWantoUpgradeItem.transform.FindChild("Panel").gameObject;
             // Both ad variants are hidden before one is chosen by network state, so they never
             // show together.
-            obj1.transform.FindChild("ADS_withoutnet").gameObject.SetActive(false);
-            obj1.transform.FindChild("ADS").gameObject.SetActive(false);
+            confirmPanel.transform.FindChild("ADS_withoutnet").gameObject.SetActive(false);
+            confirmPanel.transform.FindChild("ADS").gameObject.SetActive(false);
             if (Application.internetReachability == NetworkReachability.NotReachable)
             {
 
-                obj1.transform.FindChild("ADS_withoutnet").gameObject.SetActive(true);
+                confirmPanel.transform.FindChild("ADS_withoutnet").gameObject.SetActive(true);
             }
             else
             {
-                obj1.transform.FindChild("ADS").gameObject.SetActive(true);
+                confirmPanel.transform.FindChild("ADS").gameObject.SetActive(true);
             }
         }
         else
         {
             if (Application.internetReachability == NetworkReachability.NotReachable)
             {
-                obj.transform.FindChild("Medal_withoutnet").gameObject.SetActive(true);
+                lackPanel.transform.FindChild("Medal_withoutnet").gameObject.SetActive(true);
             }
             else
             {
-                obj.transform.FindChild("Medal").gameObject.SetActive(true);
+                lackPanel.transform.FindChild("Medal").gameObject.SetActive(true);
             }
             OBWeapon.LOfMondy.SetActive(true);
            
@@ -1283,15 +1283,15 @@ public class MM_manager : MonoBehaviour
         OBScore.TxtHeadshot.text = "" + PlayerPrefs.GetInt("Total HeadShot", 0);
         OBScore.TxtMedal.text = "" + PlayerPrefs.GetInt("TotalMedal", 0);
         OBScore.TxtCash.text = "" + PlayerPrefs.GetInt("TotalDoller", 0);
-        float A;
-        float B;
-        float C;
-        A = PlayerPrefs.GetFloat("Total Time Played");
+        float totalSeconds;
+        float minutes;
+        float seconds;
+        totalSeconds = PlayerPrefs.GetFloat("Total Time Played");
         // "Total Time Played" is in seconds and is shown as minutes:seconds. Example: 125 s shows
         // "02:05". Minutes are not wrapped into hours, so 3725 s shows "62:05".
-        B = Mathf.Floor(A / 60);
-        C = Mathf.Floor(A % 60);
-        OBScore.TxtTotalTime.text =   string.Format("{0:00}:{1:00}", B,C);
+        minutes = Mathf.Floor(totalSeconds / 60);
+        seconds = Mathf.Floor(totalSeconds % 60);
+        OBScore.TxtTotalTime.text =   string.Format("{0:00}:{1:00}", minutes,seconds);
     }
     #endregion
 
@@ -1299,36 +1299,36 @@ public class MM_manager : MonoBehaviour
     public void Primary()
     {
         Debug.Log("此处装备第一件物品");
-        int x = PlayerPref.primarygun;
-        int s = PlayerPref.secondarygun;
+        int oldPrimary = PlayerPref.primarygun;
+        int oldSecondary = PlayerPref.secondarygun;
         if (PlayerPref.primarygun != Gun_Num)
         {
             OBWeapon.primary.GetComponent<Image>().sprite = OBWeapon.Select_Pr_Sec;
             OBWeapon.secondary.GetComponent<Image>().sprite = OBWeapon.UnSelect_Pr_Sec;
-            WPrimary[x].SetActive(false);
+            WPrimary[oldPrimary].SetActive(false);
             // Both marker sets are cleared first, and the branches below then redraw exactly one
             // primary and one secondary marker.
-            WSeconary[s].SetActive(false);
+            WSeconary[oldSecondary].SetActive(false);
             WPrimary[Gun_Num].SetActive(true);
             WSeconary[Gun_Num].SetActive(false);
             // When the chosen gun was the secondary, the two slots swap: the old primary becomes
             // the secondary. This keeps the primary and secondary from ever being the same gun.
             if (PlayerPref.secondarygun == Gun_Num)
             {
-                PlayerPref.secondarygun = x;
-                PlayerPrefs.SetInt("Secandary", x);
-                WSeconary[x].SetActive(true);
+                PlayerPref.secondarygun = oldPrimary;
+                PlayerPrefs.SetInt("Secandary", oldPrimary);
+                WSeconary[oldPrimary].SetActive(true);
                 PlayerPref.primarygun = Gun_Num;
                 PlayerPrefs.SetInt("Primary", Gun_Num);
-                WPrimary[s].SetActive(true);
+                WPrimary[oldSecondary].SetActive(true);
             }
             else
             {
-                WPrimary[x].SetActive(false);
+                WPrimary[oldPrimary].SetActive(false);
                 PlayerPref.primarygun = Gun_Num;
                 PlayerPrefs.SetInt("Primary", Gun_Num);
                 WPrimary[Gun_Num].SetActive(true);
-                WSeconary[s].SetActive(true);
+                WSeconary[oldSecondary].SetActive(true);
             }
         }
     }
@@ -1336,36 +1336,36 @@ public class MM_manager : MonoBehaviour
     public void Secondary()
     {
         Debug.Log("第二件物品");
-        int x = PlayerPref.primarygun;
-        int s = PlayerPref.secondarygun;
+        int oldPrimary = PlayerPref.primarygun;
+        int oldSecondary = PlayerPref.secondarygun;
         if (PlayerPref.secondarygun != Gun_Num)
         {
             OBWeapon.primary.GetComponent<Image>().sprite = OBWeapon.UnSelect_Pr_Sec;
             OBWeapon.secondary.GetComponent<Image>().sprite = OBWeapon.Select_Pr_Sec;
-            WPrimary[x].SetActive(false);
-            WSeconary[s].SetActive(false);
+            WPrimary[oldPrimary].SetActive(false);
+            WSeconary[oldSecondary].SetActive(false);
             WPrimary[Gun_Num].SetActive(false);
             WSeconary[Gun_Num].SetActive(true);
             // This mirrors Primary(). Making the current primary the secondary moves the old
             // secondary into the primary slot, so the two slots always differ.
             if (PlayerPref.primarygun == Gun_Num)
             {
-                PlayerPref.primarygun = s;
-                PlayerPrefs.SetInt("Primary", s);
-                WPrimary[s].SetActive(true);
+                PlayerPref.primarygun = oldSecondary;
+                PlayerPrefs.SetInt("Primary", oldSecondary);
+                WPrimary[oldSecondary].SetActive(true);
                 PlayerPref.secondarygun = Gun_Num;
                 PlayerPrefs.SetInt("Secandary", Gun_Num);
-                WSeconary[x].SetActive(true);
+                WSeconary[oldPrimary].SetActive(true);
             }
             else
             {
                 // Plain replacement: the old secondary loses its marker and the primary is left
                 // unchanged.
-                WSeconary[s].SetActive(false);
+                WSeconary[oldSecondary].SetActive(false);
                 PlayerPref.secondarygun = Gun_Num;
                 PlayerPrefs.SetInt("Secandary", Gun_Num);
                 WSeconary[Gun_Num].SetActive(true);
-                WPrimary[x].SetActive(true);
+                WPrimary[oldPrimary].SetActive(true);
             }
         }
     }
@@ -1399,19 +1399,19 @@ public class MM_manager : MonoBehaviour
     /// 当quest完成之后的操作 quest
     /// </summary>
     /// <param name="gm"></param>
-    public void QuestTaskComplete(GameObject gm)
+    public void QuestTaskComplete(GameObject claim)
     {
         // The quest number and its medal reward are read from hidden Slider values on the quest
         // item. Both sliders must hold whole numbers, because the cast truncates.
-        int No = (int)(gm.transform.FindChild("No").GetComponent<Slider>().value);
+        int No = (int)(claim.transform.FindChild("No").GetComponent<Slider>().value);
         PlayerPrefs.SetInt("TaskCompleted" + No, 1);
-        int coins = (int)(gm.transform.FindChild("Price").GetComponent<Slider>().value);
+        int medals = (int)(claim.transform.FindChild("Price").GetComponent<Slider>().value);
         PlayerPref.TotalDoller = PlayerPrefs.GetInt("TotalDoller");
         PlayerPref.TotalMedal = PlayerPrefs.GetInt("TotalMedal");
 
         // The tween starts from the old medal count before the reward is added.
-        animation_number(PlayerPref.TotalMedal, PlayerPref.TotalMedal + coins, "questmadal");
-        PlayerPref.TotalMedal += coins;
+        animation_number(PlayerPref.TotalMedal, PlayerPref.TotalMedal + medals, "questmadal");
+        PlayerPref.TotalMedal += medals;
         PlayerPrefs.SetInt("TotalMedal", PlayerPref.TotalMedal);
         OBQuest.TxtCash.text = "" + PlayerPref.TotalDoller;
 
@@ -1426,49 +1426,49 @@ public class MM_manager : MonoBehaviour
     //动画做出刷新过程
     public void animation_number(int from_value, int to_value, string updatefunction)
     {
-        int temp = 10;
+        int difference = 10;
         if (from_value < to_value)
         {
-            // temp is the absolute distance between the two values. It stays at its initial 10
+            // difference is the absolute distance between the two values. It stays at its initial 10
             // only if neither branch runs, which cannot happen.
-            temp = to_value - from_value;
+            difference = to_value - from_value;
         }
         else
         {
-            temp = from_value - to_value;
+            difference = from_value - to_value;
         }
         // The counting sound started here is stopped by stopsound, which iTween calls through
         // "oncomplete" when the tween finishes.
         counting.Play();
         float time = 0;
-        if (temp <= 5)
+        if (difference <= 5)
         {
-            time = temp * 0.1f;
+            time = difference * 0.1f;
         }
-        else if (temp > 5 && temp <= 10)
+        else if (difference > 5 && difference <= 10)
         {
-            time = temp * 0.08f;
+            time = difference * 0.08f;
         }
-        else if (temp > 10 && temp <= 15)
+        else if (difference > 10 && difference <= 15)
         {
-            time = temp * 0.05f;
+            time = difference * 0.05f;
         }
-        else if (temp > 15 && temp <= 50)
+        else if (difference > 15 && difference <= 50)
         {
-            time = temp * 0.02f;
+            time = difference * 0.02f;
 
         }
-        else if (temp > 50 && temp <= 100)
+        else if (difference > 50 && difference <= 100)
         {
-            time = temp * 0.01f;
+            time = difference * 0.01f;
         }
-        else if (temp > 100 && temp <= 200)
+        else if (difference > 100 && difference <= 200)
         {
-            time = temp * 0.005f;
+            time = difference * 0.005f;
         }
-        else if (temp > 200)
+        else if (difference > 200)
         {
-            time = temp * 0.002f;
+            time = difference * 0.002f;
         }
         time = 0.5f;
         // "onupdate" names a method on this GameObject that takes a float: questmadal,
