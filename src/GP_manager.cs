@@ -306,7 +306,7 @@ public class GP_manager : MonoBehaviour
     public GameObject panel_AddBlood;
     [Header("畅玩礼包UI")]
     public GameObject panel_Changwan;
-    float tempt;
+    float timeLeft;
     // Update is called once per frame
     void Update()
     {
@@ -323,17 +323,17 @@ public class GP_manager : MonoBehaviour
             // DefuseBombTime is in minutes, so this is the seconds left. For example, 3 minutes
             // with timer at 170 gives 10 s, which turns the text red. A negative result is clamped
             // to 0.
-            tempt = 60 * PlayerPref.DefuseBombTime - timer;
-            tempt = Mathf.Clamp(tempt, 0, tempt);
-            minutes = Mathf.Floor(tempt / 60);
-            seconds = Mathf.Floor(tempt % 60);
-            if (tempt <= 10)
+            timeLeft = 60 * PlayerPref.DefuseBombTime - timer;
+            timeLeft = Mathf.Clamp(timeLeft, 0, timeLeft);
+            minutes = Mathf.Floor(timeLeft / 60);
+            seconds = Mathf.Floor(timeLeft % 60);
+            if (timeLeft <= 10)
             {
                 GPMain.TxtTime.color = Color.red;
             }
             // This stays true on every later frame until GameOver sets IsGameOver, one second
             // after Timeover, so Timeover runs only while no GameOver is pending.
-            if (tempt <= 0 && !IsInvoking("GameOver"))
+            if (timeLeft <= 0 && !IsInvoking("GameOver"))
             {
                 Timeover(Camera.main.transform.position);
             }
@@ -468,9 +468,9 @@ public class GP_manager : MonoBehaviour
         // upgradearmor is always written as 3 here, so the armor lasts 3 × 5 = 15 s. Over that
         // time the fill goes from 1 to 0, then armorend runs.
         PlayerPrefs.SetInt("upgradearmor", 3);
-        float timing = (PlayerPrefs.GetInt("upgradearmor")) * 5; //Time in seconds you want complete iTween with one loop.
+        float timing = PlayerPrefs.GetInt("upgradearmor") * 5; //Time in seconds you want complete iTween with one loop.
         armortime = 1f;
-        iTween.ValueTo(gameObject, iTween.Hash("from", armortime, "to", armortime * 0.0f, "time", timing,
+        iTween.ValueTo(gameObject, iTween.Hash("from", armortime, "to", 0f, "time", timing,
                                                "onupdate", "UpdateArmor", "oncomplete", "armorend"));
 
     }
@@ -864,8 +864,8 @@ public class GP_manager : MonoBehaviour
 
         CrossHairHide();
         obj.layer = layer;
-        foreach (Transform T in obj.GetComponentsInChildren<Transform>(true))
-            T.gameObject.layer = layer;
+        foreach (Transform child in obj.GetComponentsInChildren<Transform>(true))
+            child.gameObject.layer = layer;
 
         if (layer == 22)
         {
@@ -907,16 +907,16 @@ public class GP_manager : MonoBehaviour
         // Scene build index and mission number match. The info arrays are zero-based, so mission n
         // reads index n-1.
         int newlevelno = PlayerPref.MissionNo + 1;
-        UnityEngine.PlayerPrefs.SetInt("Total_unlock_levels", Mathf.Max(PlayerPrefs.GetInt("Total_unlock_levels"), PlayerPref.MissionNo + 1));
+        PlayerPrefs.SetInt("Total_unlock_levels", Mathf.Max(PlayerPrefs.GetInt("Total_unlock_levels"), PlayerPref.MissionNo + 1));
         PlayerPref.IsComeFromMenu = true;
 
 
-        info = GameObject.Find("AllMissionInfo").gameObject.GetComponent<AllMissionInfo>();
+        info = GameObject.Find("AllMissionInfo").GetComponent<AllMissionInfo>();
         PlayerPref.LevelNo = newlevelno;
         PlayerPref.MissionNo = newlevelno;
-        PlayerPref.MissionTask = info.MissionTask[(newlevelno - 1)];
-        PlayerPref.MissionName = info.MissionName[(newlevelno - 1)];
-        PlayerPref.TotalEnemy = info.TotalKillInMission[(newlevelno - 1)];
+        PlayerPref.MissionTask = info.MissionTask[newlevelno - 1];
+        PlayerPref.MissionName = info.MissionName[newlevelno - 1];
+        PlayerPref.TotalEnemy = info.TotalKillInMission[newlevelno - 1];
         Debug.Log("Totalkillenmies==  " + PlayerPref.TotalEnemy);
         Application.LoadLevel(newlevelno);
 
@@ -939,7 +939,7 @@ public class GP_manager : MonoBehaviour
     /// <summary>
     /// Unsubscribes itself so the shop move happens only once per subscription.
     /// </summary>
-    private void MyLoadSceneFinish(Scene a, LoadSceneMode b)
+    private void MyLoadSceneFinish(Scene scene, LoadSceneMode mode)
     {
         //loadLevel 还会触发pause暂停,导致回到主页后商场监看商城已经打开 继而 主界面的开始按钮 始终无效
         Singleton<UnityCallSDK>.Instance.Move2Shop();
@@ -1180,11 +1180,11 @@ public class GP_manager : MonoBehaviour
             default:
                 {
                     //大于3次
-                    if (PlayerPrefs.GetInt("Level_2_TryDefault4", 0) == 1)
+                    if (PlayerPrefs.GetInt(SendID.Level_2_TryDefault4, 0) == 1)
                     {
                         return;
                     }
-                    PlayerPrefs.SetInt("Level_2_TryDefault4", 1);
+                    PlayerPrefs.SetInt(SendID.Level_2_TryDefault4, 1);
                     Singleton<UnityCallSDK>.Instance.SendProgress(SendID.Level_2_TryDefault4, string.Empty, string.Empty);
                     break;
                 }

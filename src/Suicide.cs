@@ -33,10 +33,10 @@ public class Suicide : MonoBehaviour {
 			{
 				is_suiciderNearbyShow =true;
 				
-				if(GameObject.Find("GP_Manager").gameObject.GetComponent<ExtraItemADs>() )
+				if(GameObject.Find("GP_Manager").GetComponent<ExtraItemADs>() )
 				{
-					var obj =  GameObject.Find("GP_Manager") as GameObject;
-					obj.gameObject.GetComponent<ExtraItemADs>().ExtraTextShow_in();
+					var obj =  GameObject.Find("GP_Manager");
+					obj.GetComponent<ExtraItemADs>().ExtraTextShow_in();
 				}
 			}
 	
@@ -54,20 +54,20 @@ public class Suicide : MonoBehaviour {
 	
 	public void Attack()
 	{
-		var ds = transform.parent.name;
+		var enemyName = transform.parent.name;
 		// The parent's name is recorded as a dead enemy before the explosion damage is applied.
-		Singleton<UnityCallSDK>.Instance.deadEnemy.Add(ds);
+		Singleton<UnityCallSDK>.Instance.deadEnemy.Add(enemyName);
 
-		if(GameObject.Find("GP_Manager").gameObject.GetComponent<GP_manager>())
+		if(GameObject.Find("GP_Manager").GetComponent<GP_manager>())
 		{
-			var obj =  GameObject.Find("GP_Manager") as GameObject;
-			obj.gameObject.GetComponent<GP_manager>().NotDeath(transform.position);
+			var obj =  GameObject.Find("GP_Manager");
+			obj.GetComponent<GP_manager>().NotDeath(transform.position);
 			// With isDead set, Update returns early, so Attack is not called again on later
 			// frames.
 			this.isDead = true;
 
 
-			var target = GameObject.Find("FPS Camera").transform as Transform;
+			var target = GameObject.Find("FPS Camera").transform;
 
 			boomMan.GetComponent<CharacterDamage>().ApplyDamage(200 , Vector3.one , Vector3.one , target, true , false,null,0);
 		}

@@ -12,7 +12,7 @@ public class TimeBomb : MonoBehaviour {
 	float minutes;
 	float seconds;
 	float timer;
-	float temp;
+	float timeLeft;
 	public AudioSource AsBombDifuse;
 	bool IsDifuseBump;
 	
@@ -33,7 +33,7 @@ public class TimeBomb : MonoBehaviour {
 		timer = 0f;
 		if(GameObject.Find("Weapon Camera"))
 		{
-			mainCamera =  GameObject.Find("Weapon Camera").gameObject.GetComponent<Camera>();
+			mainCamera =  GameObject.Find("Weapon Camera").GetComponent<Camera>();
 		}
 		Target = mainCamera.transform;
 		// Until settime runs, RemainingTime stays at 5. For example, DefuseBombTime 2 gives 120 s,
@@ -46,9 +46,9 @@ public class TimeBomb : MonoBehaviour {
 	}
 
 	void Update () {
-		// temp holds last frame's value and starts at 0. Unless the bomb is defused, this text is
+		// timeLeft holds last frame's value and starts at 0. Unless the bomb is defused, this text is
 		// overwritten further down in the same frame.
-		if (temp <= 0)
+		if (timeLeft <= 0)
 		{
 			TxtTimeBump.text = string.Format("{0:00}:{1:00}", 0,00);
 		}
@@ -57,13 +57,13 @@ public class TimeBomb : MonoBehaviour {
 			return;
 		}
 		timer += Time.deltaTime;
-		temp = RemainingTime - timer;
-		temp = Mathf.Clamp(temp, 0, temp);
+		timeLeft = RemainingTime - timer;
+		timeLeft = Mathf.Clamp(timeLeft, 0, timeLeft);
 		
-		// For example, temp 75.4 gives minutes 1 and seconds 15, shown as "01:15". A negative
+		// For example, timeLeft 75.4 gives minutes 1 and seconds 15, shown as "01:15". A negative
 		// result is clamped to 0, so a run-out countdown stays at "00:00".
-		minutes = Mathf.Floor(temp / 60);
-		seconds = Mathf.Floor(temp % 60);
+		minutes = Mathf.Floor(timeLeft / 60);
+		seconds = Mathf.Floor(timeLeft % 60);
 		
 		TxtTimeBump.text = string.Format("{0:00}:{1:00}", minutes, seconds);
 		
@@ -113,14 +113,14 @@ public class TimeBomb : MonoBehaviour {
 
 		if(GameObject.Find("GP_Manager").GetComponent<GP_animation>())
 		{
-			var obj = GameObject.Find("GP_Manager") as GameObject;
+			var obj = GameObject.Find("GP_Manager");
 			obj.GetComponent<GP_animation>().ExtraTaskCompleteShow("拆除炸弹  "+PlayerPref.ExtraTask_achivement+"/"+PlayerPref.TotalExtraTask);
 		}
 		
 		if(GameObject.Find("GP_Manager").GetComponent<GP_manager>())
 		{
 			
-			var obj = GameObject.Find("GP_Manager") as GameObject;
+			var obj = GameObject.Find("GP_Manager");
 			obj.GetComponent<GP_manager>().CheckMissionCompleteCondition();
 		}
 		

@@ -68,18 +68,18 @@ public class Typewriter : MonoBehaviour {
 	}
 	
 	IEnumerator typeText(){
-		int abc =0;
-		foreach (char letters in textToWrite.ToCharArray()) {
+		int typedCount =0;
+		foreach (char letter in textToWrite.ToCharArray()) {
 
 			// doSkip is checked before every letter. Setting it stops typing without stopping the
 			// audio, starting the next typewriter or calling delayf.
 			if(!doSkip)
 			{
-				abc++;
-				MissionDetailsTextField.text += letters;
+				typedCount++;
+				MissionDetailsTextField.text += letter;
 				// Fires on the last letter, before its delay, so the next typewriter starts while
 				// this one's final wait runs.
-				if(abc >= textToWrite.Length)
+				if(typedCount >= textToWrite.Length)
 				{
 					Debug.Log("debug   F");
 					
@@ -104,8 +104,7 @@ public class Typewriter : MonoBehaviour {
 	}
 	
 	public  void delayf(){
-		GameObject obj = null;
-		obj =  GameObject.Find("GP_Manager").gameObject;
+		GameObject obj = GameObject.Find("GP_Manager").gameObject;
 		if(FlyingCamera != null)
 		{
 			this.FlyingCamera.SetActive(true);
