@@ -195,7 +195,6 @@ public class Quest : MonoBehaviour {
 					// untouched.
 					if (totalInMission != 0) {
 						percentage = killInMission * 100 / totalInMission;
-						int tempper = PlayerPrefs.GetInt ("Temp_percentage =" + i);
 						// The clamp keeps mission progress in the range -10 to 100. A kill count
 						// above the mission total still shows 100.
 						percentage = Mathf.Clamp (percentage, -10, 100);
@@ -212,7 +211,6 @@ public class Quest : MonoBehaviour {
 					int totalInMission = PlayerPrefs.GetInt ("Total Enemy In Mission "+((i/10)+11));
 					if (totalInMission != 0) {
 						percentage = killInMission * 100 / totalInMission;
-						int tempper = PlayerPrefs.GetInt ("Temp_percentage =" + i);
 						percentage = Mathf.Clamp (percentage, -10, 100);
 						PlayerPrefs.SetInt ("Temp_percentage =" + i, percentage);
 					}
@@ -314,18 +312,15 @@ public class Quest : MonoBehaviour {
 		// Children must be named "quest1 (1)", "quest1 (2)" and so on, in child order. The counter
 		// only advances on a match, so one misnamed or misordered child stops all later children
 		// from matching. The counter therefore equals the task slot index.
-		foreach (Transform gm in transform) {
-			if (gm.name == ("quest1 ("+ (totalquest+1) + ")") ) {
+		foreach (Transform child in transform) {
+			if (child.name == ("quest1 ("+ (totalquest+1) + ")") ) {
 				if(PlayerPrefs.GetInt("TaskCompleted"+totalquest)==0){
 					int tempPercent = PlayerPrefs.GetInt("Temp_percentage =" + totalquest);
 					if(tempPercent >= 100){
 						PlayerPref.TotalQuest++;
 					}
 				}
-				else{
-					int tempPercent = PlayerPrefs.GetInt("Temp_percentage =" + totalquest);
-				}
-				quest.Add(gm.gameObject);
+				quest.Add(child.gameObject);
 				items.Add(new QuestItem{ No = totalquest, Percentage=PlayerPrefs.GetInt("Temp_percentage =" + totalquest), Task=QuestTask[totalquest],medal =medal[totalquest]});
 				totalquest ++;
 			}
@@ -335,7 +330,7 @@ public class Quest : MonoBehaviour {
 		// values.
 		items   = items.OrderByDescending(w => w.Percentage).ToList();
 		
-		LogItems("Sorted");
+		ShowItems("Sorted");
 		TextTotalQuest.text = PlayerPref.TotalQuest.ToString("00") + string.Empty;
 	}
 	/// <summary>
@@ -348,18 +343,18 @@ public class Quest : MonoBehaviour {
 		quest.Clear ();
 
 		 totalquest = 0;
-		foreach (Transform gm in transform) {
-			if (gm.name == ("quest1 ("+ (totalquest+1) + ")") ) {
+		foreach (Transform child in transform) {
+			if (child.name == ("quest1 ("+ (totalquest+1) + ")") ) {
 				int tempPercent;
 				if(PlayerPrefs.GetInt("TaskCompleted"+totalquest)==0){
 					 tempPercent = PlayerPrefs.GetInt("Temp_percentage =" + totalquest);						
 				}
 				else{
-					 // Any negative value selects the completed display in LogItems.
+					 // Any negative value selects the completed display in ShowItems.
 					 tempPercent = -10;
 				}
 				
-				quest.Add(gm.gameObject);
+				quest.Add(child.gameObject);
 				items.Add(new QuestItem{ No = totalquest, Percentage=tempPercent, Task=QuestTask[totalquest],medal =medal[totalquest]});
 				totalquest ++;
 			}
@@ -368,7 +363,7 @@ public class Quest : MonoBehaviour {
 		// A stable sort, so tasks with equal percentages keep their slot order.
 		items   = items.OrderByDescending(w => w.Percentage).ToList();
 
-		LogItems("Sorted");
+		ShowItems("Sorted");
 		
 		TextTotalQuest.text = PlayerPref.TotalQuest.ToString("00") + string.Empty;
 	}
@@ -377,7 +372,7 @@ public class Quest : MonoBehaviour {
 	/// shows whichever task ranks at its position. quest needs at least items.Count entries, and
 	/// each panel needs all the named children looked up here.
 	/// </summary>
-	private void LogItems(string title)
+	private void ShowItems(string title)
 	{
 		// Everything is first reset to the in-progress look, so a panel reused for a different
 		// task leaves no stale state.
@@ -390,14 +385,13 @@ public class Quest : MonoBehaviour {
 			quest[i].gameObject.transform.FindChild("Claim").gameObject.SetActive(false);
 			quest[i].gameObject.transform.FindChild("Txt_percent").GetComponent<Text>().text = (items[i].Percentage) + "%";	
 			quest[i].gameObject.transform.FindChild("Text_medal").GetComponent<Text>().text = "+"+ items[i].medal;
-			Transform Tclaim  = quest[i].gameObject.transform.FindChild("Claim");							
+			Transform claim  = quest[i].gameObject.transform.FindChild("Claim");							
 			// The task number and medal reward are carried in the values of the No and Price
 			// sliders under Claim. Each slider's range must allow those values or they get
 			// clamped.
-			Tclaim.gameObject.transform.FindChild("No").GetComponent<Slider>().value=items[i].No;
+			claim.gameObject.transform.FindChild("No").GetComponent<Slider>().value=items[i].No;
 
-			Tclaim  = quest[i].gameObject.transform.FindChild("Claim");										
-			Tclaim.gameObject.transform.FindChild("Price").GetComponent<Slider>().value=items[i].medal;
+			claim.gameObject.transform.FindChild("Price").GetComponent<Slider>().value=items[i].medal;
 			quest[i].gameObject.transform.FindChild("slider_percentage").GetComponent<Slider>().value=items[i].Percentage;
 			quest[i].gameObject.transform.FindChild("Task").GetComponent<Text>().text=items[i].Task;
 			
