@@ -73,17 +73,17 @@ public class MM_Setting : MonoBehaviour
             // A hidden Background image is how an on toggle is shown; it is enabled again when the
             // option is turned off.
             sound.gameObject.transform.FindChild("Background").GetComponent<Image>().enabled = false;
-            foreach (Transform i in ObSound_no)
+            foreach (Transform child in ObSound_no)
             {
-                if (i.GetComponent<AudioSource>())
+                if (child.GetComponent<AudioSource>())
                 {
-                    i.GetComponent<AudioSource>().volume = 1;
+                    child.GetComponent<AudioSource>().volume = 1;
                 }
                 // Any object named "Fire" is set to 0.1 after being set to 1, so it stays quieter
                 // than the rest.
-                if (i.name == "Fire" && i.GetComponent<AudioSource>())
+                if (child.name == "Fire" && child.GetComponent<AudioSource>())
                 {
-                    i.GetComponent<AudioSource>().volume = .1f;
+                    child.GetComponent<AudioSource>().volume = .1f;
                 }
             }
         }
@@ -91,11 +91,11 @@ public class MM_Setting : MonoBehaviour
         {
             PlayerPref.IsSoundOn = false;
             sound.isOn = false;
-            foreach (Transform i in ObSound_no)
+            foreach (Transform child in ObSound_no)
             {
-                if (i.GetComponent<AudioSource>())
+                if (child.GetComponent<AudioSource>())
                 {
-                    i.GetComponent<AudioSource>().volume = 0;
+                    child.GetComponent<AudioSource>().volume = 0;
                 }
             }
         }
@@ -154,15 +154,15 @@ public class MM_Setting : MonoBehaviour
             sound.gameObject.transform.FindChild("Background").GetComponent<Image>().enabled = false;
             PlayerPref.IsSoundOn = true;
             PlayerPrefs.SetInt("sound", 1);
-            foreach (Transform i in ObSound_no)
+            foreach (Transform child in ObSound_no)
             {
-                if (i.GetComponent<AudioSource>())
+                if (child.GetComponent<AudioSource>())
                 {
-                    i.GetComponent<AudioSource>().volume = 1;
+                    child.GetComponent<AudioSource>().volume = 1;
                 }
-                if (i.name == "Fire" && i.GetComponent<AudioSource>())
+                if (child.name == "Fire" && child.GetComponent<AudioSource>())
                 {
-                    i.GetComponent<AudioSource>().volume = .1f;
+                    child.GetComponent<AudioSource>().volume = .1f;
                 }
             }
         }
@@ -171,11 +171,11 @@ public class MM_Setting : MonoBehaviour
             sound.gameObject.transform.FindChild("Background").GetComponent<Image>().enabled = true;
             PlayerPref.IsSoundOn = false;
             PlayerPrefs.SetInt("sound", 0);
-            foreach (Transform i in ObSound_no)
+            foreach (Transform child in ObSound_no)
             {
-                if (i.GetComponent<AudioSource>())
+                if (child.GetComponent<AudioSource>())
                 {
-                    i.GetComponent<AudioSource>().volume = 0;
+                    child.GetComponent<AudioSource>().volume = 0;
                 }
             }
         }

@@ -49,7 +49,7 @@ public class NewLightEffect : MonoBehaviour
     {
         _light.SetActive(true);
         _light.GetComponent<XTweenRotation>().enabled = true;
-        _light.GetComponent<UnityEngine.UI.Image>().color= new Color(1f, 1f, 1f, 1f);
+        _light.GetComponent<Image>().color= new Color(1f, 1f, 1f, 1f);
         yield return new WaitForSeconds(0.1f);
         currentSelectItem = UnityCallSDK.Instance.hasSelectWeapon;
         // Item 30 keeps its level under the grenade key and every other item under the gun key. A
@@ -149,7 +149,7 @@ public class NewLightEffect : MonoBehaviour
         _newSliderCtr.demageSlider.value = Mathf.Clamp(_demageNum / currentGunData.DemagePerMaxNum, 0, 1);
         _green1.gameObject.SetActive(false);
         _newSliderCtr.rangeSlider.value = Mathf.Clamp(_rangeNum / currentGunData.RangePerMaxNum, 0, 1);
-        _green2.gameObject.SetActive(false); ;
+        _green2.gameObject.SetActive(false);
         _newSliderCtr.correctSlider.value = Mathf.Clamp(_correctNum / currentGunData.CorrectPerMaxNum, 0, 1);
         _green3.gameObject.SetActive(false);
         _newSliderCtr._bombSlider.value = Mathf.Clamp(currentGunLv / 5f, 0, 1);

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using System;
 
 /// <summary>
 /// Shop panel for the selected weapon. Id 30 is the grenade and every other id is a gun. Gun and
@@ -191,7 +190,7 @@ public class NewSliderController : MonoBehaviour {
     bool CheckGunHasBuy(int gunID)
     {
         // A gun counts as bought only when its flag is exactly 1. A missing key reads as 0.
-        return PlayerPrefs.GetInt("IsGunBuyed" + gunID) == 1 ? true : false;
+        return PlayerPrefs.GetInt("IsGunBuyed" + gunID) == 1;
     }
 
 
@@ -409,7 +408,7 @@ public class NewSliderController : MonoBehaviour {
 
     public void BuyGunEvent()
     {
-        mm_manager.NewBuyGunFunc(new Action(BuySuccess), new Action(BuyDefault));
+        mm_manager.NewBuyGunFunc(BuySuccess, BuyDefault);
     }
     void BuySuccess()
     {
@@ -423,7 +422,6 @@ public class NewSliderController : MonoBehaviour {
         SetPriceUI();
         SetScrollUI();
         mm_manager._newMessage.ShowMessage("恭喜您获得" + oldTitleText.text, ShowMessageType.BuySuccess);
-        return;
     }
     /// <summary>
     /// A failed purchase opens the add-coins dialog.
@@ -574,7 +572,7 @@ public class NewSliderController : MonoBehaviour {
     {
         SendDataWeaponTryUpGun(PlayerPrefs.GetInt("NewGunUplv" + lastSelectGun));
         Debug.Log("点击了视频升级按钮");
-        Singleton<UnityCallSDK>.Instance.Up3LevelByADs(new Action(SuccessUp), new Action(DefaultUp));
+        Singleton<UnityCallSDK>.Instance.Up3LevelByADs(SuccessUp, DefaultUp);
     }
 
     /// <summary>
@@ -689,7 +687,7 @@ public class NewSliderController : MonoBehaviour {
     {
         if (Singleton<UnityCallSDK>.Instance.storeOpenWeapon)
         {
-            _weaponScroll.GetComponent<RectTransform>().transform.localPosition = Vector2.zero;
+            _weaponScroll.localPosition = Vector2.zero;
         }
         Singleton<UnityCallSDK>.Instance.storeOpenWeapon = false;
     }
