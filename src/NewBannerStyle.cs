@@ -15,7 +15,7 @@ public class NewBannerStyle : MonoBehaviour
     float repeatTime = 30;
     float closeRebackTime = 60;
 
-    void Func1()
+    void InitBanner()
     {
         if (!isUnityCallSDK)
         {
@@ -46,7 +46,7 @@ public class NewBannerStyle : MonoBehaviour
             // sending, so the first banner request is not made on the activation frame.
             if (restoreTime > 0.6f)
             {
-                Func1();
+                InitBanner();
                 onActive = false;
                 restoreTime = 0;
             }
@@ -66,9 +66,9 @@ public class NewBannerStyle : MonoBehaviour
         Debug.Log("打开了 Banner  : 第一次初始化");
         RepeatSendId();
         //重复发送
-        StartCoroutine(DelayFunc());
+        StartCoroutine(DelayRepeatSend());
     }
-    IEnumerator DelayFunc()
+    IEnumerator DelayRepeatSend()
     {
         yield return new WaitForSeconds(0.3f);
         // The interval is read only here, after the first query's callbacks may have updated
@@ -99,42 +99,42 @@ public class NewBannerStyle : MonoBehaviour
         Debug.Log("重复 打开了 Banner  " + gameObject.name);
         // Each of the four slots is queried independently; any slot reporting state "1" or "3" is
         // opened, and its timeInterval overwrites the shared repeatTime.
-        UnityCallSDK.SendQueryStateID(ADsID.OpenBanner,delegate(AndroidMessage _a)
+        UnityCallSDK.SendQueryStateID(ADsID.OpenBanner,delegate(AndroidMessage message)
         {
-            string state = _a.state;
+            string state = message.state;
             if (state == "1" || state == "3")
             {
-                GetTimes(_a.timeInterval);
+                GetTimes(message.timeInterval);
                 UnityCallSDK.U3dCallSDK(ADsID.OpenBanner);        
             }
         }
         );
-        UnityCallSDK.SendQueryStateID(ADsID.OpenBanner_01, delegate(AndroidMessage _a)
+        UnityCallSDK.SendQueryStateID(ADsID.OpenBanner_01, delegate(AndroidMessage message)
         {
-            string state = _a.state;
+            string state = message.state;
             if (state == "1" || state == "3")
             {
-                GetTimes(_a.timeInterval);
+                GetTimes(message.timeInterval);
                 UnityCallSDK.U3dCallSDK(ADsID.OpenBanner_01);
             }
         }
         );
-        UnityCallSDK.SendQueryStateID(ADsID.OpenBanner_02, delegate(AndroidMessage _a)
+        UnityCallSDK.SendQueryStateID(ADsID.OpenBanner_02, delegate(AndroidMessage message)
         {
-            string state = _a.state;
+            string state = message.state;
             if (state == "1" || state == "3")
             {
-                GetTimes(_a.timeInterval);
+                GetTimes(message.timeInterval);
                 UnityCallSDK.U3dCallSDK(ADsID.OpenBanner_02);
             }
         }
         );
-        UnityCallSDK.SendQueryStateID(ADsID.OpenBanner_03, delegate(AndroidMessage _a)
+        UnityCallSDK.SendQueryStateID(ADsID.OpenBanner_03, delegate(AndroidMessage message)
         {
-            string state = _a.state;
+            string state = message.state;
             if (state == "1" || state == "3")
             {
-                GetTimes(_a.timeInterval);
+                GetTimes(message.timeInterval);
                 UnityCallSDK.U3dCallSDK(ADsID.OpenBanner_03);
             }
         }
@@ -194,7 +194,7 @@ public class NewBannerStyle : MonoBehaviour
         CloseReOpenBanner();
     }
 
-    void GetTimes(string _arrStr)
+    void GetTimes(string interval)
     {
         if (!isUnityCallSDK)
         {
@@ -202,9 +202,9 @@ public class NewBannerStyle : MonoBehaviour
         }
         // TryParse writes repeatTime even on failure (sets 0), so the else branch must restore the
         // 30-second default.
-        if (float.TryParse(_arrStr, out repeatTime))
+        if (float.TryParse(interval, out repeatTime))
         {
-            repeatTime = float.Parse(_arrStr);
+            repeatTime = float.Parse(interval);
 
         }
         else
