@@ -289,7 +289,6 @@ public class LevelSelection : MonoBehaviour
                 Total_coins.text = string.Empty + PlayerPrefs.GetInt("total_coin");
                 is_car_buyed = true;
                 car_price_img.sprite = car_price_sprite[6];
-                is_car_buyed = true;
                 btn_play_car.sprite = btn_play_car_img[0];
                 btn_buy_car.sprite = btn_buy_car_img[1];
                 locks.SetActive(false);

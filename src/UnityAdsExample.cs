@@ -53,10 +53,10 @@ public class UnityAdsExample : MonoBehaviour
 			// and Parse both use the current culture, so the stored string must parse under it.
 			string lastTime =  PlayerPrefs.GetString("lastCrash",DateTime.Now.AddMinutes(-100f).ToString());
 			DateTime oldDt = DateTime.Parse(lastTime);
-			TimeSpan ms = DateTime.Now.Subtract(oldDt);
+			TimeSpan elapsed = DateTime.Now.Subtract(oldDt);
 			// 60-second cooldown. For example, a request 45 s after the stored time shows the
 			// message and no video.
-			if(ms.TotalSeconds > 60)
+			if(elapsed.TotalSeconds > 60)
 			{
 				Singleton<UnityCallSDK>.Instance.CrashVideo(ONCompleteVedioAds);	
 			}
@@ -70,8 +70,8 @@ public class UnityAdsExample : MonoBehaviour
 			string lastTime =  PlayerPrefs.GetString("lastMedal",DateTime.Now.AddMinutes(-100f).ToString());
 
 			DateTime oldDt = DateTime.Parse(lastTime);
-			TimeSpan ms = DateTime.Now.Subtract(oldDt);
-			if(ms.TotalSeconds > 60)
+			TimeSpan elapsed = DateTime.Now.Subtract(oldDt);
+			if(elapsed.TotalSeconds > 60)
 			{
 				Singleton<UnityCallSDK>.Instance.MedalVideo(ONCompleteVedioAds);		
 			}

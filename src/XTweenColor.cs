@@ -68,20 +68,20 @@ public class XTweenColor : XTweener
 
     public override void ObjectType()
     {
-        Color r = new Color(0, 0, 0);
+        Color color = new Color(0, 0, 0);
         switch (type)
         {
             case "Text":
-                r = new Color(value.r, value.g, value.b, GetComponent<Text>().color.a);
-                GetComponent<Text>().color = r;
+                color = new Color(value.r, value.g, value.b, GetComponent<Text>().color.a);
+                GetComponent<Text>().color = color;
                 break;
             case "Image":
-                r = new Color(value.r, value.g, value.b, GetComponent<Image>().color.a);
-                GetComponent<Image>().color = r;
+                color = new Color(value.r, value.g, value.b, GetComponent<Image>().color.a);
+                GetComponent<Image>().color = color;
                 break;
             case "RawImage":
-                r = new Color(value.r, value.g, value.b, GetComponent<RawImage>().color.a);
-                GetComponent<RawImage>().color = r;
+                color = new Color(value.r, value.g, value.b, GetComponent<RawImage>().color.a);
+                GetComponent<RawImage>().color = color;
                 break;
             default:
                 break;
