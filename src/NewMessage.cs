@@ -19,7 +19,7 @@ public class NewMessage : MonoBehaviour
 		// The enum value indexes _allTitle directly, so sprite order must match ShowMessageType
 		// order; an out-of-range type throws.
 		_title.overrideSprite = _allTitle[(int)_titleType];
-		base.gameObject.SetActive(true);
+		gameObject.SetActive(true);
 		_scale.from = Vector3.one * 0.3f;
 		_scale.to = Vector3.one;
 		_scale.duration = 0.3f;

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Game;
 
-/// <summary>The main menu's jobs, one test each, as the player drives them.</summary>
+/// <summary>The main menu, as the player drives it.</summary>
 public class MenuTests
 {
     [Fact]

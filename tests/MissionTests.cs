@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Game;
 
-/// <summary>The missions' jobs: start, HUD, kills, loss, pause, and their pieces.</summary>
+/// <summary>The missions: start, HUD, kills, loss, pause, and their pieces.</summary>
 public class MissionTests
 {
     static Vector3 Position(string path) => Go(path).transform.position;
