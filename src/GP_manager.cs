@@ -129,7 +129,7 @@ public class GP_manager : MonoBehaviour
         PlayerPref.TotalDoller = PlayerPrefs.GetInt("TotalDoller");
         PlayerPref.TotalMedal = PlayerPrefs.GetInt("TotalMedal");
         PlayerPref.is_apply_chang = is_apply_change;
-        GPZoom.ZoomSlider.onValueChanged.AddListener((a) =>
+        GPZoom.ZoomSlider.onValueChanged.AddListener((value) =>
         {
             ValueChangeCheck();
         });

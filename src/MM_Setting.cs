@@ -38,7 +38,7 @@ public class MM_Setting : MonoBehaviour
         {
             Auto_shoot(value);
         });
-        sensitivity.onValueChanged.AddListener((float a)=> 
+        sensitivity.onValueChanged.AddListener((float value)=> 
         {
             ValueChangeCheck();
         });
