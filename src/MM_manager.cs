@@ -1429,8 +1429,8 @@ public class MM_manager : MonoBehaviour
         int difference = 10;
         if (from_value < to_value)
         {
-            // difference is the absolute distance between the two values. It stays at its initial 10
-            // only if neither branch runs, which cannot happen.
+            // difference is the absolute distance between the two values. It stays at its initial
+            // 10 only if neither branch runs, which cannot happen.
             difference = to_value - from_value;
         }
         else
